@@ -1,0 +1,602 @@
+namespace IXSATO.IPOS.Movidrive
+{
+    using DisAssemNet;
+    using IXSATO.Utilities;
+    using System;
+    using System.Collections;
+
+    /// <summary>
+    /// Base for the opcode tables: maps program words to table entries, renders operands as text,
+    /// builds blank edit masks and parses edited operand text back into program words.
+    /// </summary>
+    public abstract class OpnTab
+    {
+        public const int TEXTLEN_POSI = 0x10;
+        public const int TEXTLEN_KONST = 11;
+        public const int TEXTLEN_HEXKONST = 8;
+        public const int TEXTLEN_MARKE = 4;
+        public const int TEXTLEN_COMMENT = 0x2a;
+        public const int TEXTLEN_INPUT = 0x11;
+        public const int TEXTLEN_INPUT8 = 9;
+        public const int TABULATOR_ZAHL = 15;
+        public double Zähler;
+        public double Nenner;
+        protected Hashtable RCTexte = new Hashtable();
+        protected System.Globalization.NumberFormatInfo nfi;
+        public string szEinheit = "";
+        public string szMarke = "  M___:";
+        public OpnEintrag[] Tab;
+        protected int TEXTLEN_VAR;
+        protected int LEN_HEXPROG;
+        protected int ANZ_IPOSVARS;
+
+        public OpnTab()
+        {
+        }
+
+        /// <summary>
+        /// Returns the first table entry whose opcode matches and whose subcode matches or is the
+        /// wildcard 0xff, or -1 if none does. Table order decides which entry wins when a wildcard
+        /// entry precedes an exact one.
+        /// </summary>
+        public short OpCode2Ind(byte opcode, byte subcode)
+        {
+            short index = 0x0;
+            // Tab must be non-empty; an empty table throws on the first read instead of returning
+            // -1.
+            while (this.Tab[index].bOpCode != opcode || (this.Tab[index].bSubCode != subcode && this.Tab[index].bSubCode != 0xff))
+            {
+                index += 1;
+                if (index >= this.Tab.Length)
+                {
+                    return -1;
+                }
+            }
+            return index;
+        }
+
+        /// <summary>
+        /// Same search, taking opcode from the low byte and subcode from the high byte of the
+        /// program word at sIndProg. For example, 0x0312 looks up opcode 0x12 with subcode 0x03.
+        /// </summary>
+        public short OpCode2Ind(IposInfo pIpos, short sIndProg)
+        {
+            short index = 0x0;
+            while (this.Tab[index].bOpCode != (pIpos.awProg[(int)sIndProg] & 0xff) || (this.Tab[index].bSubCode != (pIpos.awProg[(int)sIndProg] >> 8) && this.Tab[index].bSubCode != 0xff))
+            {
+                index += 1;
+                if (index >= this.Tab.Length)
+                {
+                    return -1;
+                }
+            }
+            return index;
+        }
+
+        public short OpCode2Ind(IposAsmZeile iqz)
+        {
+            return this.OpCode2Ind(iqz.OpCode, iqz.SubCode);
+        }
+
+        public byte Ind2OpCode(short bIndOpn)
+        {
+            return this.Tab[bIndOpn].bOpCode;
+        }
+
+        /// <summary>
+        /// Appends one operand's display text at psInd within a line held at 0x2c characters.
+        /// Returns false without touching the line when the value lies outside lMin..lMax.
+        /// </summary>
+        private bool OperandDarstellen(Opd pOpd, ref string psz, ref short psInd)
+        {
+            short textLen;
+            int wert = 0x0;
+            string text = "";
+            wert = pOpd.lWert;
+            if (wert > pOpd.lMax || wert < pOpd.lMin)
+            {
+                return false;
+            }
+            switch (pOpd.Darstell)
+            {
+                case Opd.OPDFORM.D_TWERT:
+                    {
+                        // Text values are consecutive resource strings starting at wBlockNr, so
+                        // the value is the offset into that block.
+                        text = this.LoadString(pOpd.wBlockNr + wert);
+                        if (text.Length <= 0)
+                        {
+                            text = "?????";
+                        }
+                        break;
+                    }
+                case Opd.OPDFORM.D_POSI:
+                    {
+                        double position = wert;
+                        // Stored increments are scaled back to user units by Nenner/Zähler. With
+                        // Zähler 4096 and Nenner 360, the value 4096 shows as 360.
+                        position *= this.Nenner / this.Zähler;
+                        text = "#" + position.ToString().PadRight(0x10, ' ') + this.szEinheit.PadRight(5, ' ');
+                        break;
+                    }
+                case Opd.OPDFORM.D_INPUT:
+                    {
+                        text = "I";
+                        for (short bit = 0x0; bit < 0x10; bit++)
+                        {
+                            // Most significant bit first, so the leftmost digit after "I" is bit
+                            // 15.
+                            text = text + (((wert & (1 << (15 - bit))) == 0) ? "0" : "1");
+                        }
+                        break;
+                    }
+                case Opd.OPDFORM.D_INPUT8:
+                    {
+                        text = "#";
+                        for (short bit = 0x0; bit < 8; bit++)
+                        {
+                            text = text + (((wert & (1 << (7 - bit))) == 0) ? "0" : "1");
+                        }
+                        break;
+                    }
+                case Opd.OPDFORM.D_KONST:
+                    {
+                        short maxLen = this.GetMaxLenOfConst(pOpd.lMin, pOpd.lMax);
+                        // Padded to the same width the edit mask and the parser use for this
+                        // range, so the text stays in its column.
+                        text = wert.ToString().PadRight((int)maxLen);
+                        break;
+                    }
+                case Opd.OPDFORM.D_HEXKONST:
+                    {
+                        text = wert.ToString("X").PadRight(8) + " hex";
+                        break;
+                    }
+                case Opd.OPDFORM.D_VAR:
+                    {
+                        text = "H" + wert.ToString().PadRight(this.TEXTLEN_VAR - 1);
+                        break;
+                    }
+                case Opd.OPDFORM.D_MARKE:
+                    {
+                        text = "M" + wert.ToString().PadRight(3);
+                        break;
+                    }
+            }
+            textLen = (short)text.Length;
+            // Text that would run past column 0x2c is dropped, but psInd still advances, so later
+            // operands are skipped too.
+            if ((textLen + psInd) <= 0x2c)
+            {
+                psz = psz.Substring(0, psInd) + text;
+                psz = psz.PadRight(0x2c);
+            }
+            psInd = (short)(psInd + textLen);
+            return true;
+        }
+
+        /// <summary>
+        /// Builds an underscore mask for one operand and records its column and width in
+        /// pIpos.EditInf, so the editor knows where the input goes. The entry is added before the
+        /// switch, so it stays even when the text block is missing.
+        /// </summary>
+        private void OperandMaske(IposInfo pIpos, Opd pOpd, ref string psz, ref short psInd)
+        {
+            string text = "";
+            short textLen;
+            string blockText;
+            EditOpd editOpd = new EditOpd(pOpd.Darstell, 0x0, 0x0);
+            editOpd.bBytePosInHex = pOpd.bBytePosInHex;
+            editOpd.Typ = pOpd.Typ;
+            editOpd.wBlockNr = pOpd.wBlockNr;
+            editOpd.lMax = pOpd.lMax;
+            editOpd.lMin = pOpd.lMin;
+            pIpos.EditInf.Add(editOpd);
+            switch (pOpd.Darstell)
+            {
+                case Opd.OPDFORM.D_COMMENT:
+                    {
+                        // Comment field fills the rest of the line, leaving one column free.
+                        if ((textLen = (short)((0x2c - psInd) - 1)) <= 0)
+                        {
+                            text = "";
+                        }
+                        else
+                        {
+                            text = new string('_', (int)textLen);
+                        }
+                        editOpd.bBreite = (byte)textLen;
+                        editOpd.bPosInQuellText = (byte)psInd;
+                        break;
+                    }
+                case Opd.OPDFORM.D_TWERT:
+                    {
+                        // The mask is as wide as the first text in the block.
+                        blockText = this.LoadString(pOpd.wBlockNr);
+                        if ((textLen = (short)blockText.Length) == 0)
+                        {
+                            pIpos.bErrorNr = RET.ASS_OP_ILL;
+                            return;
+                        }
+                        text = new string('_', (int)textLen);
+                        editOpd.bBreite = (byte)textLen;
+                        editOpd.bPosInQuellText = (byte)psInd;
+                        break;
+                    }
+                case Opd.OPDFORM.D_INPUT:
+                    {
+                        text = 'I' + new string('_', 0x10);
+                        editOpd.bBreite = 0x10;
+                        // The input starts one column past the leading prefix character, which is
+                        // not part of the editable width.
+                        editOpd.bPosInQuellText = (byte)(psInd + 1);
+                        break;
+                    }
+                case Opd.OPDFORM.D_INPUT8:
+                    {
+                        text = '#' + new string('_', 8);
+                        editOpd.bBreite = 8;
+                        editOpd.bPosInQuellText = (byte)(psInd + 1);
+                        break;
+                    }
+                case Opd.OPDFORM.D_POSI:
+                    {
+                        text = '#' + new string('_', 15) + ' ';
+                        blockText = this.szEinheit.PadRight(5, ' ');
+                        text += blockText;
+                        editOpd.bBreite = 15;
+                        editOpd.bPosInQuellText = (byte)(psInd + 1);
+                        break;
+                    }
+                case Opd.OPDFORM.D_KONST:
+                    {
+                        textLen = this.GetMaxLenOfConst(editOpd.lMin, editOpd.lMax);
+                        text = new string('_', (int)textLen);
+                        editOpd.bBreite = (byte)textLen;
+                        editOpd.bPosInQuellText = (byte)psInd;
+                        break;
+                    }
+                case Opd.OPDFORM.D_HEXKONST:
+                    {
+                        // Ranges that fit in 0x7fff get 4 hex digits, larger ones get 8.
+                        textLen = ((editOpd.lMax <= 0x7fff) ? ((short)(4)) : ((short)(8)));
+                        text = new string('_', (int)textLen) + " hex";
+                        editOpd.bBreite = (byte)textLen;
+                        editOpd.bPosInQuellText = (byte)psInd;
+                        break;
+                    }
+                case Opd.OPDFORM.D_VAR:
+                    {
+                        text = 'H' + new string('_', (this.TEXTLEN_VAR - 1));
+                        editOpd.bBreite = (byte)(this.TEXTLEN_VAR - 1);
+                        editOpd.bPosInQuellText = (byte)(psInd + 1);
+                        break;
+                    }
+                case Opd.OPDFORM.D_MARKE:
+                    {
+                        text = 'M' + new string('_', 3);
+                        editOpd.bBreite = 3;
+                        editOpd.bPosInQuellText = (byte)(psInd + 1);
+                        break;
+                    }
+            }
+            textLen = (short)text.Length;
+            if ((textLen + psInd) <= 0x2c)
+            {
+                psz = psz.Substring(0, psInd) + text;
+                psz = psz.PadRight(0x2c, ' ');
+            }
+            psInd = (short)(psInd + textLen);
+        }
+
+        /// <summary>
+        /// Returns null for a key missing from the loaded texts.
+        /// </summary>
+        private string LoadString(int blockNr)
+        {
+            return (string)this.RCTexte[blockNr];
+        }
+
+        /// <summary>
+        /// Digits needed for the largest value, plus one for a minus sign if min is negative. For
+        /// example, max 9999 with min -5 gives 5. A max of zero or less falls back to 10.
+        /// </summary>
+        private short GetMaxLenOfConst(int min, int max)
+        {
+            short maxLen;
+            if (max > 0)
+            {
+                maxLen = (short)(Math.Log10(max) + 1);
+                if (min < 0)
+                {
+                    maxLen = (short)(maxLen + 1);
+                }
+            }
+            else
+            {
+                maxLen = 10;
+            }
+            return maxLen;
+        }
+
+        /// <summary>
+        /// Parses the operand at psInd from psz, checks it against lMin..lMax, writes it into the
+        /// program words at wIndProg and advances psInd. Returns false and sets pIpos.bErrorNr on
+        /// failure.
+        /// </summary>
+        private bool OperandAuslesen(IposInfo pIpos, Opd pOpd, string psz, ref short psInd, ushort wIndProg)
+        {
+            byte textLen = 0x0;
+            short index;
+            ushort bits;
+            double position;
+            string text;
+            string eingabe;
+            switch (pOpd.Darstell)
+            {
+                case Opd.OPDFORM.D_TWERT:
+                    {
+                        text = this.LoadString(pOpd.wBlockNr);
+                        textLen = (byte)text.Length;
+                        if (textLen == 0)
+                        {
+                            pIpos.bErrorNr = RET.ASS_OP_ILL;
+                            return false;
+                        }
+                        eingabe = psz.Substring(psInd, textLen);
+                        index = 0x0;
+                        // Walks the text block until the input matches. A text starting with '#'
+                        // marks the end of the block and means no match.
+                        while (true)
+                        {
+                            text = this.LoadString(pOpd.wBlockNr + index);
+                            if (text.Length == 0)
+                            {
+                                pIpos.bErrorNr = RET.ASS_OP_ILL;
+                                return false;
+                            }
+                            if ((string.Compare(eingabe, text) == 0) || (text[0] == '#'))
+                            {
+                                break;
+                            }
+                            index = (short)(index + 1);
+                        }
+                        if (text[0] == '#')
+                        {
+                            pIpos.bErrorNr = RET.ASS_OP_ILL;
+                            return false;
+                        }
+                        pOpd.lWert = index;
+                        break;
+                    }
+                case Opd.OPDFORM.D_INPUT:
+                    {
+                        bits = 0x0;
+                        for (index = 0x0; index < 0x10; index++)
+                        {
+                            bits = (ushort)(bits << 1);
+                            // Convert.ToUInt16 accepts any digit, so a digit above 1 sets extra
+                            // low bits instead of failing.
+                            bits = (ushort)(bits | Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1)));
+                        }
+                        textLen = 0x11;
+                        pOpd.lWert = (int)bits;
+                        break;
+                    }
+                case Opd.OPDFORM.D_INPUT8:
+                    {
+                        bits = 0x0;
+                        for (index = 0x0; index < 8; index++)
+                        {
+                            bits = (ushort)(bits << 1);
+                            bits = (ushort)(bits | Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1)));
+                        }
+                        textLen = 9;
+                        pOpd.lWert = (int)bits;
+                        break;
+                    }
+                case Opd.OPDFORM.D_POSI:
+                    {
+                        try
+                        {
+                            position = Convert.ToDouble(psz.Substring(psInd + 1, 0x10), this.nfi);
+                        }
+                        catch (Exception)
+                        {
+                            pIpos.bErrorNr = RET.ASS_OP_ILL;
+                            pIpos.wErrorLine = 0;
+                            return false;
+                        }
+                        // Rejects an infinity text that the double parse accepted.
+                        if (psz.Substring(psInd + 2, 3) == "INF")
+                        {
+                            pIpos.bErrorNr = RET.ASS_OP_ILL;
+                            pIpos.wErrorLine = 0;
+                            return false;
+                        }
+                        textLen = 0x10;
+                        // Inverse of the display scaling: user units back to increments.
+                        position *= this.Zähler / this.Nenner;
+                        // The limits sit half a step outside the Int32 range, and the cast then
+                        // truncates toward zero.
+                        if (position < -2147483648.5)
+                        {
+                            pIpos.bErrorNr = RET.ASS_OP_LT;
+                            pIpos.wErrorLine = 0;
+                            return false;
+                        }
+                        if (position > 2147483647.5)
+                        {
+                            pIpos.bErrorNr = RET.ASS_OP_GT;
+                            pIpos.wErrorLine = 0;
+                            return false;
+                        }
+                        pOpd.lWert = (int)position;
+                        break;
+                    }
+                case Opd.OPDFORM.D_KONST:
+                    {
+                        textLen = (byte)this.GetMaxLenOfConst(pOpd.lMin, pOpd.lMax);
+                        try
+                        {
+                            pOpd.lWert = Convert.ToInt32(psz.Substring(psInd, textLen));
+                        }
+                        catch (Exception)
+                        {
+                            // An unreadable constant becomes 0 and is then still range-checked.
+                            // The same applies to the hex, variable and label fields below.
+                            pOpd.lWert = 0;
+                        }
+                        break;
+                    }
+                case Opd.OPDFORM.D_HEXKONST:
+                    {
+                        try
+                        {
+                            text = psz.Substring(psInd, 8);
+                            char[] chArray = new char[0];
+                            text = text.TrimEnd(chArray);
+                            pOpd.lWert = Convert.ToInt32(text, 0x10);
+                        }
+                        catch (Exception)
+                        {
+                            pOpd.lWert = 0;
+                        }
+                        finally
+                        {
+                            textLen = 8;
+                        }
+                        break;
+                    }
+                case Opd.OPDFORM.D_VAR:
+                    {
+                        try
+                        {
+                            pOpd.lWert = Convert.ToInt32(psz.Substring(psInd + 1, 3));
+                        }
+                        catch (Exception)
+                        {
+                            pOpd.lWert = 0;
+                        }
+                        finally
+                        {
+                            textLen = (byte)this.TEXTLEN_VAR;
+                        }
+                        break;
+                    }
+                case Opd.OPDFORM.D_MARKE:
+                    {
+                        try
+                        {
+                            pOpd.lWert = Convert.ToInt32(psz.Substring(psInd + 1, 4));
+                        }
+                        catch (Exception)
+                        {
+                            pOpd.lWert = 0;
+                        }
+                        finally
+                        {
+                            textLen = 4;
+                        }
+                        // A label number is resolved through asHex2Mark to a program index. The
+                        // stored operand is the distance from this instruction, so it can be
+                        // negative.
+                        index = 0x0;
+                        while (index < this.LEN_HEXPROG && pIpos.asHex2Mark[index] != (short)pOpd.lWert)
+                        {
+                            index = (short)(index + 1);
+                        }
+                        if (index == this.LEN_HEXPROG)
+                        {
+                            pIpos.bErrorNr = RET.ASS_KEINE_MARKE;
+                            pIpos.wErrorLine = 0;
+                            return false;
+                        }
+                        pOpd.lWert = index - wIndProg;
+                        break;
+                    }
+            }
+            if (pOpd.lWert > pOpd.lMax)
+            {
+                pIpos.bErrorNr = RET.ASS_OP_GT;
+                return false;
+            }
+            if (pOpd.lWert < pOpd.lMin)
+            {
+                pIpos.bErrorNr = RET.ASS_OP_LT;
+                return false;
+            }
+            psInd = (short)(psInd + textLen);
+            // bBytePosInHex counts bytes from the instruction start. The three words from its word
+            // onward are unpacked low byte first, patched and packed back. A long at odd
+            // byteOffset uses bytes 1..4 of that window.
+            int wordOffset = pOpd.bBytePosInHex / 2;
+            int byteOffset = pOpd.bBytePosInHex % 2;
+            byte[] bytes = new byte[6];
+            for (int word = 0; word < 3; word++)
+            {
+                bytes[word * 2] = UtilsNet.LoByte(pIpos.awProg[(wIndProg + wordOffset) + word]);
+                bytes[(word * 2) + 1] = UtilsNet.HiByte(pIpos.awProg[(wIndProg + wordOffset) + word]);
+            }
+            switch (pOpd.Typ)
+            {
+                case Opd.OPDTYP.T_BYTE:
+                    {
+                        bytes[byteOffset] = (byte)pOpd.lWert;
+                        break;
+                    }
+                case Opd.OPDTYP.T_WORD:
+                    {
+                        bytes[byteOffset] = UtilsNet.LoByte((ushort)pOpd.lWert);
+                        bytes[byteOffset + 1] = UtilsNet.HiByte((ushort)pOpd.lWert);
+                        break;
+                    }
+                case Opd.OPDTYP.T_LONG:
+                    {
+                        bytes[byteOffset + 3] = UtilsNet.HiByte(UtilsNet.HiWord((uint)pOpd.lWert));
+                        bytes[byteOffset + 2] = UtilsNet.LoByte(UtilsNet.HiWord((uint)pOpd.lWert));
+                        bytes[byteOffset + 1] = UtilsNet.HiByte(UtilsNet.LoWord((uint)pOpd.lWert));
+                        bytes[byteOffset] = UtilsNet.LoByte(UtilsNet.LoWord((uint)pOpd.lWert));
+                        break;
+                    }
+            }
+            for (int word = 0; word < 3; word++)
+            {
+                pIpos.awProg[(wIndProg + wordOffset) + word] = UtilsNet.MakeWord(bytes[word * 2], bytes[(word * 2) + 1]);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Replaces the edit info with a single comment field. pszBefZeile is passed by value, so
+        /// the built line does not reach the caller.
+        /// </summary>
+        private void FormatKommentar(IposInfo pIpos, string pszBefZeile)
+        {
+            pIpos.EditInf.Clear();
+            EditOpd editOpd = new EditOpd(Opd.OPDFORM.D_COMMENT, 0x2a, 0x2);
+            pIpos.EditInf.Add(editOpd);
+            pszBefZeile = new string(' ', editOpd.bPosInQuellText) + new string('*', editOpd.bBreite - editOpd.bPosInQuellText);
+        }
+
+
+        public enum FITYP
+        {
+            IT_ENCOD,
+            IT_DECOD,
+            IT_NEW,
+            IT_DECOD_C
+        }
+
+        private enum ZUSTAND
+        {
+            Z_BEGINN,
+            Z_STZEICHEN,
+            Z_OPDSPEICHER,
+            Z_OPDPOS,
+            Z_BLOCK,
+            Z_MIN,
+            Z_MAX
+        }
+    }
+}
