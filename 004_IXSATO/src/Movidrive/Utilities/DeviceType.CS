@@ -884,30 +884,30 @@ public abstract class DeviceType
         switch (gtn)
         {
             case INVERTERTYPE.IT_MQX:
-                return IXSATO.Defines.IXSATODeviceType.NCU311;
+                return IXSATO.Defines.IXSATODeviceType.MQx;
             case INVERTERTYPE.IT_SMLP:
                 switch(typ) {
                     case 1:
-                        return IXSATO.Defines.IXSATODeviceType.SMLP;
+                        return IXSATO.Defines.IXSATODeviceType.ETHServer;
                     case 3:
-                        return IXSATO.Defines.IXSATODeviceType.SMO;
+                        return IXSATO.Defines.IXSATODeviceType.SimaticS7;
                     default:
-                        return IXSATO.Defines.IXSATODeviceType.UNDEFINED;
+                        return IXSATO.Defines.IXSATODeviceType.Unknown;
                 };
 
             case INVERTERTYPE.IT_UFX:
-                return IXSATO.Defines.IXSATODeviceType.UFGateway;
+                return IXSATO.Defines.IXSATODeviceType.UFx;
             case INVERTERTYPE.IT_MAXIS:
-                return IXSATO.Defines.IXSATODeviceType.Moviaxis;
+                return IXSATO.Defines.IXSATODeviceType.MDN;
 
             case INVERTERTYPE.IT_MC07_1:
             case INVERTERTYPE.IT_MC07_2:
 			case INVERTERTYPE.IT_MC07_3:
                 kl = DeviceType.GibKlassenChar(wert);
 				if ( kl != 'B' )
-					return IXSATO.Defines.IXSATODeviceType.MC07Client;
+					return IXSATO.Defines.IXSATODeviceType.MC07;
 				else
-					return IXSATO.Defines.IXSATODeviceType.MC07BClient;
+					return IXSATO.Defines.IXSATODeviceType.MC07B;
 
 			case INVERTERTYPE.IT_MDX:
 			case INVERTERTYPE.IT_MCX:
@@ -915,28 +915,34 @@ public abstract class DeviceType
 			case INVERTERTYPE.IT_MC42:
 			case INVERTERTYPE.IT_MCX20:
 			case INVERTERTYPE.IT_MCX21:
-				return IXSATO.Defines.IXSATODeviceType.MDXClient;
+				return IXSATO.Defines.IXSATODeviceType.MDX_A;
 
 			case INVERTERTYPE.IT_MDXB:
 			case INVERTERTYPE.IT_MDXBG0o:
 			case INVERTERTYPE.IT_MDXBG0m:
-				return IXSATO.Defines.IXSATODeviceType.MDXBClient;
+				return IXSATO.Defines.IXSATODeviceType.MDX_B;
 
 			case INVERTERTYPE.IT_MM:
-				return IXSATO.Defines.IXSATODeviceType.MM3Client;
+				kl = DeviceType.GibKlassenChar(wert);
+				if ( kl != 'C' )
+					return IXSATO.Defines.IXSATODeviceType.Movimot_B;
+				else if ( typ == 2 )
+					return IXSATO.Defines.IXSATODeviceType.Movimot_C_ASI;
+				else
+					return IXSATO.Defines.IXSATODeviceType.Movimot_C;
 
             case INVERTERTYPE.IT_PLC:
 				gl = (byte) (( wert >> 20) & 0x0f);
 				if (gl == 0)
-					return IXSATO.Defines.IXSATODeviceType.MOVIPLC;
+					return IXSATO.Defines.IXSATODeviceType.MoviPLC;
 				else
-					return IXSATO.Defines.IXSATODeviceType.MOVIPLCAdvanced;
+					return IXSATO.Defines.IXSATODeviceType.MoviPLCAdvanced;
 
 			case INVERTERTYPE.IT_MT:
-				return IXSATO.Defines.IXSATODeviceType.TPS10;
+				return IXSATO.Defines.IXSATODeviceType.MoviTrans;
 
 			case INVERTERTYPE.IT_MG:
-				return IXSATO.Defines.IXSATODeviceType.MG;
+				return IXSATO.Defines.IXSATODeviceType.MoviGear;
 
 			case INVERTERTYPE.IT_MFIT:
 				{
@@ -945,74 +951,74 @@ public abstract class DeviceType
 					switch (typ)
 					{
 						case 1:
-							return IXSATO.Defines.IXSATODeviceType.MOVIFITFDC;
+							return IXSATO.Defines.IXSATODeviceType.MoviFit_FC;
 
 						case 2:
-							return IXSATO.Defines.IXSATODeviceType.MOVIFITSC;
+							return IXSATO.Defines.IXSATODeviceType.MoviFit_SC;
 
 						case 3:
 							switch (gda)
 							{
 								case 1:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITClientGenDIPOUI;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_MC_C;
 								case 2:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITExtendedGenDIPOUI;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_MC_T;
 								case 3:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITGenSIPOUI;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_MC;
 								default:
-									return IXSATO.Defines.IXSATODeviceType.UNDEFINED;
+									return IXSATO.Defines.IXSATODeviceType.Unknown;
 							};
 
 						case 4:
 							switch (gda)
 							{
 								case 1:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITClientGenDIPO;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_FC_C;
 								case 2:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITExtendedGenDIPO;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_FC_T;
 								case 3:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITGenSIPOUI;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_FC;
 								default:
-									return IXSATO.Defines.IXSATODeviceType.UNDEFINED;
+									return IXSATO.Defines.IXSATODeviceType.Unknown;
 							};
 						case 5:
 							switch (gda)
 							{
 								case 1:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITClientGenDIPOUX;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_SC_C;
 								case 2:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITExtendedGenDIPOUX;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_SC_T;
 								case 3:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITGenSIPOUI;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_SC;
 								default:
-									return IXSATO.Defines.IXSATODeviceType.UNDEFINED;
+									return IXSATO.Defines.IXSATODeviceType.Unknown;
 							};
 						case 6:
 							switch (gda)
 							{
 								case 1:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITClientGenSIPOUI;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_X_C;
 								case 2:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITExtendedGenSIPOUI;
+									return IXSATO.Defines.IXSATODeviceType.MoviFit_X_T;
 								case 3:
-									return IXSATO.Defines.IXSATODeviceType.MOVIFITGenSIPOUI;
+									return IXSATO.Defines.IXSATODeviceType.Unknown;
 								default:
-									return IXSATO.Defines.IXSATODeviceType.UNDEFINED;
+									return IXSATO.Defines.IXSATODeviceType.Unknown;
 							};
 
 						default:
-							return IXSATO.Defines.IXSATODeviceType.UNDEFINED;
+							return IXSATO.Defines.IXSATODeviceType.Unknown;
 					}
 				}
 
 			case INVERTERTYPE.IT_MVISION:
-				return IXSATO.Defines.IXSATODeviceType.MOVIFITGenSIPOUI;
+				return IXSATO.Defines.IXSATODeviceType.MoviVision;
 
 			case INVERTERTYPE.IT_GWAYDF: // Gateway DF
-				return IXSATO.Defines.IXSATODeviceType.GWAYDF;
+				return IXSATO.Defines.IXSATODeviceType.GatewayDF;
 
 			default:
-				return IXSATO.Defines.IXSATODeviceType.UNDEFINED;
+				return IXSATO.Defines.IXSATODeviceType.Unknown;
 		}
 	}
 
