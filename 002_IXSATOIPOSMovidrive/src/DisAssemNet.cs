@@ -103,12 +103,11 @@ namespace IXSATO.IPOS.Movidrive
 			{
 				throw new DisAssemException("awProg ist Null");
 			}
-			// A zero numerator or denominator falls back to unscaled increments; only the
-			// numerator is reset here, and the called overload handles a zero denominator again.
+			// A zero numerator or denominator falls back to unscaled increments.
 			if (dbZähl == 0 || dbNenn == 0)
 			{
 				dbZähl = 1;
-				dbZähl = 1;
+				dbNenn = 1;
 				lpEinheit = "inc";
 			}
 			IposInfo pIpos;
@@ -227,6 +226,8 @@ namespace IXSATO.IPOS.Movidrive
 					OpnTab.FITYP.IT_DECOD))
 					throw (new DisAssemException("ungültiges Ipos-Programm"));
 				pParseZeile = new IposAsmZeile(ind, szCode);
+				pParseZeile.OpCode = pIpos.pOpnTab.Tab[ind].bOpCode;
+				pParseZeile.SubCode = (byte)(wTemp >> 8);
 				prog.Add(pParseZeile);
 				wAddrAlt = wAddrAkt;
 				// The address advances by the entry's word count, so multi-word instructions are

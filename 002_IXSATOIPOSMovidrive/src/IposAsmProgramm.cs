@@ -178,8 +178,7 @@ namespace IXSATO.IPOS.Movidrive
 		}
 
 		/// <summary>
-		/// Used by the disassembler, which sets the table index but leaves OpCode and SubCode at
-		/// zero.
+		/// Used by the disassembler, which sets the table index and then OpCode and SubCode.
 		/// </summary>
 		public IposAsmZeile(short ind, string txt)
 		{

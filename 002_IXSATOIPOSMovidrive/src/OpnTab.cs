@@ -1,6 +1,6 @@
 namespace IXSATO.IPOS.Movidrive
 {
-    using DisAssemNet;
+    using static IXSATO.IPOS.Movidrive.DisAssemNet;
     using IXSATO.Utilities;
     using System;
     using System.Collections;
@@ -472,7 +472,7 @@ namespace IXSATO.IPOS.Movidrive
                     {
                         try
                         {
-                            pOpd.lWert = Convert.ToInt32(psz.Substring(psInd + 1, 3));
+                            pOpd.lWert = Convert.ToInt32(psz.Substring(psInd + 1, this.TEXTLEN_VAR - 1));
                         }
                         catch (Exception)
                         {
@@ -488,7 +488,7 @@ namespace IXSATO.IPOS.Movidrive
                     {
                         try
                         {
-                            pOpd.lWert = Convert.ToInt32(psz.Substring(psInd + 1, 4));
+                            pOpd.lWert = Convert.ToInt32(psz.Substring(psInd + 1, 3));
                         }
                         catch (Exception)
                         {
@@ -565,6 +565,251 @@ namespace IXSATO.IPOS.Movidrive
                 pIpos.awProg[(wIndProg + wordOffset) + word] = UtilsNet.MakeWord(bytes[word * 2], bytes[(word * 2) + 1]);
             }
             return true;
+        }
+
+        /// <summary>
+        /// Interpretiert den Formattext Tab[ind].szFormat für die Programmzeile bei wAddr.
+        /// Der Formattext ist Klartext mit Operanden der Form %FSpos[:block],min,max%:
+        /// F = Darstellung (H Variable, T Textwert, P Position, K Konstante, X Hex-Konstante,
+        /// M Marke, C Kommentar, I Eingänge 16 Bit, E Eingänge 8 Bit), S = Speicher (B, W, L),
+        /// pos = Byteposition im Befehl, block = erste Textnummer (nur T), min/max = Wertebereich.
+        /// Der Befehlstext beginnt hinter dem Markenfeld szMarke.
+        /// IT_DECOD schreibt den Text nach line, IT_ENCOD liest line und schreibt die Befehlsworte,
+        /// IT_NEW baut eine leere Eingabemaske mit pIpos.EditInf, IT_DECOD_C eine Kommentarzeile.
+        /// </summary>
+        /// <returns>false bei ungültigem Operanden, Formattext oder Quelltext</returns>
+        public bool FormatInterpreter(IposInfo pIpos, short ind, ushort wAddr, ref string line, ref short len, FITYP typ)
+        {
+            OpnEintrag eintrag = this.Tab[ind];
+            len = eintrag.bWLen;
+            if (typ == FITYP.IT_DECOD_C)
+            {
+                this.FormatKommentar(pIpos, line);
+                return true;
+            }
+            short psInd = (short)(this.szMarke.Length + 1);
+            if (typ == FITYP.IT_NEW)
+            {
+                pIpos.EditInf.Clear();
+                pIpos.bErrorNr = RET.ASS_NOERROR;
+                line = new string(' ', 0x2c);
+            }
+            else if (typ == FITYP.IT_ENCOD)
+            {
+                line = line.PadRight(0x30);
+                if (wAddr + eintrag.bWLen > pIpos.awProg.Length)
+                {
+                    pIpos.bErrorNr = RET.ASS_PROG_GT;
+                    return false;
+                }
+                for (int word = 0; word < eintrag.bWLen; word++)
+                {
+                    pIpos.awProg[wAddr + word] = 0;
+                }
+                pIpos.awProg[wAddr] = (eintrag.bSubCode == 0xff) ? eintrag.bOpCode : UtilsNet.MakeWord(eintrag.bOpCode, eintrag.bSubCode);
+            }
+            else
+            {
+                line = line.PadRight(0x2c);
+            }
+
+            ZUSTAND zustand = ZUSTAND.Z_BEGINN;
+            Opd opd = null;
+            string zahl = "";
+            try
+            {
+                foreach (char zeichen in eintrag.szFormat)
+                {
+                    switch (zustand)
+                    {
+                        case ZUSTAND.Z_BEGINN:
+                            if (zeichen == '%')
+                            {
+                                zustand = ZUSTAND.Z_STZEICHEN;
+                            }
+                            else if (typ == FITYP.IT_ENCOD)
+                            {
+                                if (line[psInd] != zeichen)
+                                {
+                                    pIpos.bErrorNr = RET.ASS_FORMAT_ILL;
+                                    return false;
+                                }
+                                psInd++;
+                            }
+                            else
+                            {
+                                if (psInd < 0x2c)
+                                {
+                                    line = line.Substring(0, psInd) + zeichen + line.Substring(psInd + 1);
+                                }
+                                psInd++;
+                            }
+                            break;
+                        case ZUSTAND.Z_STZEICHEN:
+                            int form = "HTPKXMCIE".IndexOf(zeichen);
+                            if (form < 0)
+                            {
+                                pIpos.bErrorNr = RET.ASS_FORMAT_ILL;
+                                return false;
+                            }
+                            opd = new Opd((Opd.OPDFORM)form);
+                            zustand = ZUSTAND.Z_OPDSPEICHER;
+                            break;
+                        case ZUSTAND.Z_OPDSPEICHER:
+                            int speicher = "BWL".IndexOf(zeichen);
+                            if (speicher < 0)
+                            {
+                                pIpos.bErrorNr = RET.ASS_FORMAT_ILL;
+                                return false;
+                            }
+                            opd.Typ = (Opd.OPDTYP)speicher;
+                            zahl = "";
+                            zustand = ZUSTAND.Z_OPDPOS;
+                            break;
+                        case ZUSTAND.Z_OPDPOS:
+                            if (zeichen == ':' || zeichen == ',')
+                            {
+                                opd.bBytePosInHex = Convert.ToByte(zahl);
+                                zahl = "";
+                                zustand = (zeichen == ':') ? ZUSTAND.Z_BLOCK : ZUSTAND.Z_MIN;
+                            }
+                            else
+                            {
+                                zahl += zeichen;
+                            }
+                            break;
+                        case ZUSTAND.Z_BLOCK:
+                            if (zeichen == ',')
+                            {
+                                opd.wBlockNr = Convert.ToUInt16(zahl);
+                                zahl = "";
+                                zustand = ZUSTAND.Z_MIN;
+                            }
+                            else
+                            {
+                                zahl += zeichen;
+                            }
+                            break;
+                        case ZUSTAND.Z_MIN:
+                            if (zeichen == ',')
+                            {
+                                opd.lMin = Convert.ToInt32(zahl);
+                                zahl = "";
+                                zustand = ZUSTAND.Z_MAX;
+                            }
+                            else
+                            {
+                                zahl += zeichen;
+                            }
+                            break;
+                        case ZUSTAND.Z_MAX:
+                            if (zeichen != '%')
+                            {
+                                zahl += zeichen;
+                                break;
+                            }
+                            opd.lMax = Convert.ToInt32(zahl);
+                            zustand = ZUSTAND.Z_BEGINN;
+                            if (!this.OperandBearbeiten(pIpos, opd, wAddr, ref line, ref psInd, typ))
+                            {
+                                return false;
+                            }
+                            break;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // Unlesbarer Formattext oder Quelltext
+                pIpos.bErrorNr = RET.ASS_FORMAT_ILL;
+                return false;
+            }
+            if (zustand != ZUSTAND.Z_BEGINN)
+            {
+                pIpos.bErrorNr = RET.ASS_FORMAT_ILL;
+                return false;
+            }
+            return pIpos.bErrorNr == RET.ASS_NOERROR || typ != FITYP.IT_NEW;
+        }
+
+        /// <summary>
+        /// Ein Operand des Formattextes: darstellen (Wert aus den Befehlsworten), als Maske
+        /// anlegen oder aus dem Quelltext in die Befehlsworte lesen.
+        /// </summary>
+        private bool OperandBearbeiten(IposInfo pIpos, Opd opd, ushort wAddr, ref string line, ref short psInd, FITYP typ)
+        {
+            if (typ == FITYP.IT_NEW)
+            {
+                this.OperandMaske(pIpos, opd, ref line, ref psInd);
+                return true;
+            }
+            if (opd.Darstell == Opd.OPDFORM.D_COMMENT)
+            {
+                return true;
+            }
+            if (typ == FITYP.IT_ENCOD)
+            {
+                short start = psInd;
+                if (!this.OperandAuslesen(pIpos, opd, line, ref psInd, wAddr))
+                {
+                    return false;
+                }
+                // Position und Hex-Konstante stehen mit Vorzeichen/Einheit bzw. " hex" im Text.
+                if (opd.Darstell == Opd.OPDFORM.D_POSI)
+                {
+                    psInd = (short)(start + 1 + 0x10 + 5);
+                }
+                else if (opd.Darstell == Opd.OPDFORM.D_HEXKONST)
+                {
+                    psInd = (short)(start + TEXTLEN_HEXKONST + 4);
+                }
+                return true;
+            }
+
+            // Wert aus den Befehlsworten lesen, Worte mit dem niederwertigen Byte zuerst
+            int wordOffset = wAddr + opd.bBytePosInHex / 2;
+            int byteOffset = opd.bBytePosInHex % 2;
+            byte[] bytes = new byte[6];
+            for (int word = 0; word < 3 && wordOffset + word < pIpos.awProg.Length; word++)
+            {
+                bytes[word * 2] = UtilsNet.LoByte(pIpos.awProg[wordOffset + word]);
+                bytes[(word * 2) + 1] = UtilsNet.HiByte(pIpos.awProg[wordOffset + word]);
+            }
+            switch (opd.Typ)
+            {
+                case Opd.OPDTYP.T_BYTE:
+                    opd.lWert = (opd.lMin < 0) ? (int)(sbyte)bytes[byteOffset] : bytes[byteOffset];
+                    break;
+                case Opd.OPDTYP.T_WORD:
+                    ushort wort = UtilsNet.MakeWord(bytes[byteOffset], bytes[byteOffset + 1]);
+                    opd.lWert = (opd.lMin < 0) ? (int)(short)wort : wort;
+                    break;
+                case Opd.OPDTYP.T_LONG:
+                    opd.lWert = BitConverter.ToInt32(bytes, byteOffset);
+                    break;
+            }
+            if (opd.Darstell == Opd.OPDFORM.D_MARKE)
+            {
+                // Sprungweite relativ zum Befehl; das Ziel bekommt eine Markennummer.
+                int ziel = wAddr + opd.lWert;
+                if (opd.lWert < opd.lMin || opd.lWert > opd.lMax || ziel < 0 || ziel >= pIpos.asHex2Mark.Length)
+                {
+                    return false;
+                }
+                if (pIpos.asHex2Mark[ziel] == -1)
+                {
+                    short marke = 0;
+                    foreach (short m in pIpos.asHex2Mark)
+                    {
+                        marke = Math.Max(marke, m);
+                    }
+                    pIpos.asHex2Mark[ziel] = (short)(marke + 1);
+                }
+                opd.lWert = pIpos.asHex2Mark[ziel];
+                opd.lMin = 0;
+                opd.lMax = 999;
+            }
+            return this.OperandDarstellen(opd, ref line, ref psInd);
         }
 
         /// <summary>
