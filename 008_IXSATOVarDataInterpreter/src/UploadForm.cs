@@ -398,8 +398,8 @@ namespace IXSATO.VarData.Interpreter
 		{
 			TestSettings();
 			
-			vdatcpywrap.vsNetvdatcpy.WOpenVarDataSession(C_COM);
-			int nInverterType = vdatcpywrap.vsNetvdatcpy.WGetParam(C_COM,C_ADD,8301);
+			VarDataNetWrapper.WOpenVarDataSession(C_COM);
+			int nInverterType = VarDataNetWrapper.WGetParam(C_COM,C_ADD,8301);
 			if (nInverterType<0)
 			{
 				groupBoxUpload.Enabled = false;
@@ -409,26 +409,26 @@ namespace IXSATO.VarData.Interpreter
 				groupBoxUpload.Enabled = true;
 				IXSATO.Movidrive.Utilities.DeviceType.INVERTERCLASS eClass;
 				eClass = IXSATO.Movidrive.Utilities.DeviceType.GetInverterClass((uint)nInverterType);
-				if (IXSATO.Movidrive.Utilities.DeviceType.INVERTERCLASS.MD4_INVERTER == eClass)
+				if (IXSATO.Movidrive.Utilities.DeviceType.INVERTERCLASS.IC_MOVIDRIVEB == eClass)
 				{
 					C_sFileExtension = "vd0";
 					saveFileDialog1.FilterIndex=4;
 				}
-				if (IXSATO.Movidrive.Utilities.DeviceType.INVERTERCLASS.MC07_INVERTER == eClass)
+				if (IXSATO.Movidrive.Utilities.DeviceType.INVERTERCLASS.IC_MOVITRAC07 == eClass)
 				{
 					C_sFileExtension = "v07";
 					saveFileDialog1.FilterIndex=3;
 				}
-				if (IXSATO.Movidrive.Utilities.DeviceType.INVERTERCLASS.MD1_INVERTER == eClass)
+				if (IXSATO.Movidrive.Utilities.DeviceType.INVERTERCLASS.IC_MOVIDRIVEA == eClass)
 				{
 					IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE eType;
 					eType = IXSATO.Movidrive.Utilities.DeviceType.GetInverterType((uint)nInverterType);
 					if (
-						(IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE.MD1XBFUnit == eType)||
-						(IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE.MD1XBFUnit_ECO == eType)||
-						(IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE.MD1XSBUnit == eType)  ||
-						(IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE.MD1XSBUnit_NG == eType)||
-						(IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE.MD1XSCUnit == eType)
+						(IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE.IT_MCX == eType)||
+						(IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE.IT_MCF == eType)||
+						(IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE.IT_MC42 == eType)  ||
+						(IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE.IT_MCX20 == eType)||
+						(IXSATO.Movidrive.Utilities.DeviceType.INVERTERTYPE.IT_MCX21 == eType)
 						)
 					{
 						C_sFileExtension = "vmc";
@@ -441,14 +441,14 @@ namespace IXSATO.VarData.Interpreter
 						saveFileDialog1.FilterIndex=1;
 					}
 				}
-				if (IXSATO.Movidrive.Utilities.DeviceType.INVERTERCLASS.INVALID == eClass)
+				if (IXSATO.Movidrive.Utilities.DeviceType.INVERTERCLASS.IC_UNBEKANNT == eClass)
 				{
 					// FilterIndex keeps its previous value here. A class matching none of these
 					// branches keeps the previous extension.
 					C_sFileExtension = "unbekannt";
 				}
 			}
-			vdatcpywrap.vsNetvdatcpy.WCloseVarDataSession();
+			VarDataNetWrapper.WCloseVarDataSession();
 		}
 		private void TestSettings()
 		{
@@ -514,7 +514,7 @@ namespace IXSATO.VarData.Interpreter
 				// While this is false, the Closing handler cancels every close, including the
 				// cancel button. Each way out of the upload must set it back to true.
 				C_UploadDone = false;
-				nResult = vdatcpywrap.vsNetvdatcpy.WOpenVarDataSession(C_COM);
+				nResult = VarDataNetWrapper.WOpenVarDataSession(C_COM);
 				if(nResult !=0)
 				{
 					sMsg = "Fehler beim Öffen der VarData-Verbindung über COM "+C_COM+"!";
@@ -551,7 +551,7 @@ namespace IXSATO.VarData.Interpreter
 			{
 				ProtectGui(false);
 				C_UploadDone = true;
-				nResult2 = vdatcpywrap.vsNetvdatcpy.WGetSubErrorCodes(ref nMasterDevNr,ref nErrClassCode,ref nErrDevNrAndGroupCode,ref nErrVarId);
+				nResult2 = VarDataNetWrapper.WGetSubErrorCodes(ref nMasterDevNr,ref nErrClassCode,ref nErrDevNrAndGroupCode,ref nErrVarId);
 				// Both codes print as at least two hex digits, e.g. a class of 26 shows as 0x1a.
 				sMsg = "Vardata-Upload fehlgeschlagen!"+" (Fehlerklasse: 0x"+nMasterDevNr.ToString("x2")+",Sub-Fehler-Code: 0x"+nResult2.ToString("x2")+")\n";
 				sMsg +="Bitte überprüfen sie, ob die Gerätefirmware einen Vardata-Upload über das ausgewählte Medium ünterstützt!";
@@ -562,7 +562,7 @@ namespace IXSATO.VarData.Interpreter
 			}				
 			else 
 			{
-				nResult2 =vdatcpywrap.vsNetvdatcpy.WCloseVarDataSession();
+				nResult2 =VarDataNetWrapper.WCloseVarDataSession();
 				if(nResult2 != 0)
 				{
 					ProtectGui(false);

@@ -717,21 +717,21 @@ namespace IXSATO.VarData.Interpreter
             //select xml file
             switch (inverterClass)
             {
-                // Class-to-file mapping: MDX uses the MDXB file, MDX_HIGH_END uses MDXA, MOVITRAC
-                // uses MC07, MOVITRAC_HIGH_END uses MC07B, and MDX_EXTERNAL uses MX.
-                case InverterClass.MDX:
+                // Class-to-file mapping: MovidriveB uses the MDXB file, MovidriveA uses MDXA, Movitrac07
+                // uses MC07, Movitrac07B uses MC07B, and Moviaxis uses MX.
+                case InverterClass.MovidriveB:
                     xmlFile = MDXBXmlFile;
                     break;
-                case InverterClass.MOVITRAC:
+                case InverterClass.Movitrac07:
                     xmlFile = MC07XmlFile;
                     break;
-                case InverterClass.MDX_HIGH_END: 
+                case InverterClass.MovidriveA: 
                     xmlFile = MDXAXmlFile;
                     break;                
-                case InverterClass.MDX_EXTERNAL:
+                case InverterClass.Moviaxis:
                     xmlFile = MXXmlFile;
                     break;
-                case InverterClass.MOVITRAC_HIGH_END:
+                case InverterClass.Movitrac07B:
                     xmlFile = this.MC07BXmlFile;
                     break;
                 // Any other class gets the object created with an empty path in VDI_Load.
@@ -752,11 +752,11 @@ namespace IXSATO.VarData.Interpreter
             this.tabPageParam.Controls.Clear();
             this.tabPageParam.BorderStyle = BorderStyle.Fixed3D;
 
-            // Only MDX_EXTERNAL and MOVITRAC_HIGH_END count as b100 devices. Every other class,
+            // Only Moviaxis and Movitrac07B count as b100 devices. Every other class,
             // including unknown ones, passes false.
             bool b100Device;
-            if (    inverterClass == InverterClass.MDX_EXTERNAL
-                 || inverterClass == InverterClass.MOVITRAC_HIGH_END) {
+            if (    inverterClass == InverterClass.Moviaxis
+                 || inverterClass == InverterClass.Movitrac07B) {
                 b100Device = true;
             }
             else {
@@ -777,15 +777,15 @@ namespace IXSATO.VarData.Interpreter
         {
             VDIParamTables.DisAssemClass disAssemClass;
             
-            // Only MDX gets the MDX disassembly. Every other class, including unrecognised ones,
-            // falls back to MDXA.
+            // Only MovidriveB gets the class B disassembly. Every other class, including unrecognised ones,
+            // falls back to class A.
             switch (inverterClass)
             {
-                case InverterClass.MDX:
-                    disAssemClass = VDIParamTables.DisAssemClass.MDX;
+                case InverterClass.MovidriveB:
+                    disAssemClass = VDIParamTables.DisAssemClass.ClassB;
                     break;
                 default:
-                    disAssemClass = VDIParamTables.DisAssemClass.MDXA;
+                    disAssemClass = VDIParamTables.DisAssemClass.ClassA;
                     break;
             }
             //Clear TabPage and Show BorderStyle
@@ -1315,12 +1315,12 @@ namespace IXSATO.VarData.Interpreter
 
             // All description objects are created even with an empty path, so xmlFile is never
             // null once ShowOverview has run.
-            this.MC07XmlFile = new IxsatoMoviDriveXmlFile(xmlMC07Path,IxsatoMoviDriveXmlFile.Device.MOVITRAC);
-            this.MDXAXmlFile = new IxsatoMoviDriveXmlFile(xmlMDXAPath,IxsatoMoviDriveXmlFile.Device.MDXA);
-            this.MDXBXmlFile = new IxsatoMoviDriveXmlFile(xmlMDXBPath,IxsatoMoviDriveXmlFile.Device.MDXB);            
-            this.MXXmlFile   = new IxsatoMoviDriveXmlFile(xmlMxPath,  IxsatoMoviDriveXmlFile.Device.MX_EXTERNAL);
-            this.MC07BXmlFile = new IxsatoMoviDriveXmlFile(xmlMC07BPath,IxsatoMoviDriveXmlFile.Device.MOVITRAC_B);
-            this.DummyXmlFile = new IxsatoMoviDriveXmlFile("",IxsatoMoviDriveXmlFile.Device.MDXA);
+            this.MC07XmlFile = new IxsatoMoviDriveXmlFile(xmlMC07Path,IxsatoMoviDriveXmlFile.Device.MC07);
+            this.MDXAXmlFile = new IxsatoMoviDriveXmlFile(xmlMDXAPath,IxsatoMoviDriveXmlFile.Device.MDX_A);
+            this.MDXBXmlFile = new IxsatoMoviDriveXmlFile(xmlMDXBPath,IxsatoMoviDriveXmlFile.Device.MDX_B);            
+            this.MXXmlFile   = new IxsatoMoviDriveXmlFile(xmlMxPath,  IxsatoMoviDriveXmlFile.Device.MoviAxis);
+            this.MC07BXmlFile = new IxsatoMoviDriveXmlFile(xmlMC07BPath,IxsatoMoviDriveXmlFile.Device.MC07B);
+            this.DummyXmlFile = new IxsatoMoviDriveXmlFile("",IxsatoMoviDriveXmlFile.Device.MDX_A);
 
             //open vd0 file from TP515 (context menu in VarData-Manager)
             if (C_sVD0File != "NO_AUTOSTART")

@@ -162,12 +162,12 @@ namespace IXSATO.VarData.Interpreter
 			{
 				HeaderLenght = MyReadByte();
 
-				// A header length of zero means no block starts here; the position is moved by
-				// AllgFunktion.CalcOffset with 128 until a nonzero length byte is found or the end
-				// is passed.
+				// A header length of zero means no block starts here; the position is moved to the
+				// next 5 + k*128 offset after the zero byte until a nonzero length byte is found or
+				// the end is passed.
 				while (HeaderLenght == 0)
 				{
-					ld = AllgFunktion.CalcOffset(C_VDArrayCount, iOffset, 128);
+					ld = AllgFunktion.CalcOffset(C_VDArrayCount - 1, iOffset, 128);
 					if(ld >= end)
 					{
 						string sCheckDebugger = "Datei enthält keinen 'End of File'-Datenblock!";
@@ -248,10 +248,12 @@ namespace IXSATO.VarData.Interpreter
 
 					ArrayList OneRow = new ArrayList();
 					// Rounds down to a 16-byte row and steps back two rows, e.g. position 100
-					// gives 96, then 64.
+					// gives 96, then 64; near the start of the file the dump starts at 0.
 					int StartPosDump = C_VDArrayCount/16;
 					StartPosDump *= 16;
 					StartPosDump -= 32; //32 Byte vor Fehlerhaftem Datenabschnitt anzeigen
+					if(StartPosDump < 0)
+						StartPosDump = 0;
 
 					// After the 80-byte dump the read position is StartPosDump + 80, and parsing
 					// continues from there when the frame is skipped.

@@ -133,19 +133,19 @@ namespace IXSATO.VarData.Interpreter
 
 				switch(deviceType)
 				{
-					case IXSATO.Defines.IXSATODeviceType.MOVIDRIVE_A:
+					case IXSATO.Defines.IXSATODeviceType.MDX_A:
 						invertClass = InverterClass.MovidriveA;
 						break;
-					case IXSATO.Defines.IXSATODeviceType.MOVIDRIVE_B:
+					case IXSATO.Defines.IXSATODeviceType.MDX_B:
 						invertClass = InverterClass.MovidriveB;
 						break;
-					case IXSATO.Defines.IXSATODeviceType.MOVITRAC_07:
+					case IXSATO.Defines.IXSATODeviceType.MC07:
 						invertClass = InverterClass.Movitrac07;
 						break;
-					case IXSATO.Defines.IXSATODeviceType.MOVITRAC_07B:
+					case IXSATO.Defines.IXSATODeviceType.MC07B:
 						invertClass = InverterClass.Movitrac07B;
 						break;
-					case IXSATO.Defines.IXSATODeviceType.MOVIAXIS: // array stimmt
+					case IXSATO.Defines.IXSATODeviceType.MDN: // array stimmt
 						invertClass = InverterClass.Moviaxis;
 						break;
 					default: // Prüfe, ob Line Props vohanden

@@ -147,10 +147,10 @@ namespace IXSATO.VarData.Interpreter
 					}
 					catch
 					{
-						resultcode = LzwWrap.BZERR.IO_ERROR;
+						resultcode = LzwWrap.BZERR.BZ_IO_ERROR;
 					}
 
-					if (resultcode == LzwWrap.BZERR.OK)
+					if (resultcode == LzwWrap.BZERR.BZ_OK)
 					{
 						if (file.Typ == PrjDatei.DATEITYP.Text)
 						{

@@ -1,0 +1,43 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+
+namespace IXSATO.VarData.Interpreter
+{
+	/// <summary>
+	/// Zeigt einen Datenblock im Hex-Format; mit bHeader stehen Typ, Granularität,
+	/// Startadresse und Länge des Blocks darüber.
+	/// </summary>
+	public class VDIRawData : System.Windows.Forms.UserControl
+	{
+		private System.Windows.Forms.TextBox textBoxHex;
+		private System.Windows.Forms.Label labelHeader;
+		private VDRawData rawData;
+		private Language language;
+
+		public VDIRawData(VDRawData rawData, bool bHeader, Language lang)
+		{
+			this.rawData = rawData;
+			this.language = lang;
+
+			this.textBoxHex = new System.Windows.Forms.TextBox();
+			this.textBoxHex.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.textBoxHex.Font = new System.Drawing.Font("Courier New", 9F);
+			this.textBoxHex.Multiline = true;
+			this.textBoxHex.ReadOnly = true;
+			this.textBoxHex.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+			this.textBoxHex.WordWrap = false;
+			this.textBoxHex.Text = vd0Dump.HexText(rawData.Data, 0);
+			this.Controls.Add(this.textBoxHex);
+
+			this.labelHeader = new System.Windows.Forms.Label();
+			this.labelHeader.Dock = System.Windows.Forms.DockStyle.Top;
+			this.labelHeader.Height = 20;
+			this.labelHeader.Visible = bHeader;
+			this.labelHeader.Text = "Datentyp: " + rawData.DataTyp + "   Granularität: " + rawData.Granularity
+				+ "   Startadresse: " + rawData.StartAddress + "   Länge: " + rawData.DataLenght;
+			this.Controls.Add(this.labelHeader);
+			this.Name = "VDIRawData";
+		}
+	}
+}
