@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    /// <summary>
+    /// Answers every modal dialog (message boxes, vd0Dump, ...) that opens while it runs with OK,
+    /// as a user would, and records their texts.
+    /// </summary>
+    public sealed class Dialoge : IDisposable
+    {
+        public readonly List<string> Texte = new List<string>();
+        public readonly List<Form> Formulare = new List<Form>();
+        readonly Timer timer = new Timer();
+
+        public Dialoge()
+        {
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(EnumerateForms()))
+                {
+                    if (!f.Modal || !f.Visible)
+                        continue;
+                    FieldInfo fld = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Texte.Add(fld != null ? (string)fld.GetValue(f) : f.Text);
+                    Formulare.Add(f);
+                    f.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
+        }
+
+        static IEnumerable<Form> EnumerateForms()
+        {
+            foreach (Form f in Application.OpenForms)
+                yield return f;
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}

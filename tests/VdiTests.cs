@@ -1,0 +1,218 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using IXSATO.VarData.Interpreter;
+using Xunit;
+
+namespace Tests
+{
+    public class VdiTests
+    {
+        static VdiTests()
+        {
+            // VDI looks for its parameter descriptions in the working folder.
+            Environment.CurrentDirectory = Path.GetDirectoryName(typeof(VDI).Assembly.Location);
+        }
+
+        internal static T Feld<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        internal static IEnumerable<Control> Alle(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (Control kk in Alle(k))
+                    yield return kk;
+            }
+        }
+
+        internal static string Inhalt(Control c)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (Control k in Alle(c))
+            {
+                sb.Append(k.Text).Append('\n');
+                ListView lv = k as ListView;
+                if (lv != null)
+                    foreach (ListViewItem item in lv.Items)
+                        foreach (ListViewItem.ListViewSubItem s in item.SubItems)
+                            sb.Append(s.Text).Append('\t');
+            }
+            return sb.ToString();
+        }
+
+        static TreeNode Knoten(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (n.Text == text)
+                    return n;
+                TreeNode k = Knoten(n.Nodes, text);
+                if (k != null)
+                    return k;
+            }
+            return null;
+        }
+
+        static string Seite(VDI vdi, string knoten)
+        {
+            TreeView tree = Feld<TreeView>(vdi, "treeView1");
+            tree.SelectedNode = Knoten(tree.Nodes, knoten);
+            TabControl tabs = Feld<TabControl>(vdi, "tabControl1");
+            return Inhalt(tabs.SelectedTab);
+        }
+
+        static Vd0Datei AlleBloecke()
+        {
+            byte[] typenschild = new byte[120];
+            byte[] text = Encoding.ASCII.GetBytes("3|Werk|4711");
+            byte[] ts = new byte[120 + text.Length];
+            text.CopyTo(ts, 120);
+            return new Vd0Datei()
+                .Ident(0x000D0200)                                         // MOVIDRIVE B
+                .Block(1, 4, 8488, Vd0Datei.Be32(1500, -200))                // parameters 160, 161
+                .Block(2, 2, 16000, Vd0Datei.Be16(0x0030, 5, 1000, 0, 0x0010)) // IPOS program
+                .Block(3, 1, 0, new byte[] { 1, 2, 3, 4 })
+                .Block(4, 1, 0, new byte[] { 5, 6, 7, 8 })
+                .Projekt("prj\\liesmich.txt", "Hallo Projekt")
+                .Block(6, 4, 0, Vd0Datei.Be32(1, 2, 3, 4))
+                .Block(7, 1, 0, ts)
+                .Block(8, 1, 0, new byte[] { 9, 9 })
+                .Block(9, 2, 0, Vd0Datei.Be16(160))
+                .Block(12, 8, 0, new byte[] { 0x10, 0, 0, 0, 0, 42, 1, 7 })
+                .Block(50, 1, 0, new byte[] { 0xAB, 0xCD })
+                .Ende();
+        }
+
+        [Fact]
+        public void OpensFileAndEveryNodeShowsItsPage()
+        {
+            string datei = AlleBloecke().Schreibe();
+            using (Dialoge dialoge = new Dialoge())
+            using (VDI vdi = new VDI(datei))
+            {
+                vdi.Show();
+                Assert.Empty(dialoge.Texte);
+                Assert.Contains("MDX61B", Seite(vdi, "Übersicht"));
+                string parameter = Seite(vdi, "Parameter");
+                Assert.Contains("160 Festsollwert n11\t8488\t1.5", parameter);
+                Assert.Contains("161 Festsollwert n12\t8489\t-0.2", parameter);
+                Assert.Contains("SET   H5   =1000", Seite(vdi, "Parametertabellen")); // class B: 5-character variables
+                Assert.Contains("00000000  01 02 03 04", Seite(vdi, "EEPROM Leistungsteil"));
+                Assert.Contains("00000000  05 06 07 08", Seite(vdi, "EEPROM Steuerkopf"));
+                string projekt = Seite(vdi, "Projektdaten");
+                Assert.Contains("liesmich.txt", projekt);
+                Assert.Contains("Hallo Projekt", projekt);
+                Assert.NotEmpty(Seite(vdi, "Kurven"));
+                Assert.Contains("4711", Seite(vdi, "Typenschild"));
+                Assert.Contains("00000000  09 09", Seite(vdi, "Scratch Pad"));
+                Assert.Contains("Festsollwert n11", Seite(vdi, "Kurzmenü Handbediengerät"));
+                Assert.Contains("4096\t1\t42\t7", Seite(vdi, "CanOpen-Daten"));
+                Assert.Contains("AB CD", Seite(vdi, "Unbekannte Daten"));
+                Assert.Empty(dialoge.Texte);
+                Assert.Equal("Unbekannte Daten", Feld<StatusBar>(vdi, "statusBar1").Text);
+            }
+        }
+
+        [Fact]
+        public void HexMenuAndInfoShowTheirDialogs()
+        {
+            string datei = AlleBloecke().Schreibe();
+            using (Dialoge dialoge = new Dialoge())
+            using (VDI vdi = new VDI(datei))
+            {
+                vdi.Show();
+                Feld<MenuItem>(vdi, "menuItemHexFormat").PerformClick();
+                Assert.IsType<vd0Dump>(dialoge.Formulare[0]);
+                Assert.Contains("00000000  56 41 52 50 01 07 64 04", Inhalt(dialoge.Formulare[0]));
+                Feld<MenuItem>(vdi, "menuItemInfo").PerformClick();
+                Assert.IsType<AboutForm>(dialoge.Formulare[1]);
+            }
+        }
+
+        [Fact]
+        public void DamagedCrcIsRejected()
+        {
+            byte[] bytes = AlleBloecke().MitCrc();
+            bytes[10] ^= 1;
+            string datei = Path.Combine(Path.GetTempPath(), "crc" + Guid.NewGuid().ToString("N") + ".vd0");
+            File.WriteAllBytes(datei, bytes);
+            Assert.NotEqual(0, CRC16.CheckCRC16(datei));
+            using (Dialoge dialoge = new Dialoge())
+            using (VDI vdi = new VDI(datei))
+            {
+                vdi.Show();
+                Assert.Equal(new[] { "CRC-Checksumme der VarData-Datei ist fehlerhaft!" }, dialoge.Texte);
+                Assert.Empty(Feld<TreeView>(vdi, "treeView1").Nodes);
+            }
+        }
+
+        [Fact]
+        public void CrcIsCcittFalse()
+        {
+            Assert.Equal(0x29B1, CRC16.CalcCRC16(Encoding.ASCII.GetBytes("123456789"), 9));
+        }
+
+        static int Parse(Vd0Datei d, out XMLData daten)
+        {
+            daten = new XMLData();
+            return VDParse.ParseVDArray(new ArrayList(d.MitCrc()), ref daten, true);
+        }
+
+        [Fact]
+        public void HeaderAndEndBlockAreChecked()
+        {
+            string datei = Path.GetTempFileName();
+            File.WriteAllBytes(datei, Encoding.ASCII.GetBytes("VARX\x01..."));
+            Assert.Equal(VDParse.HEADER_ERROR, VDParse.CheckVDHeader(datei));
+            File.WriteAllBytes(datei, Encoding.ASCII.GetBytes("VARP\x02..."));
+            Assert.Equal(VDParse.FILE_NOT_COMPLETE_ERROR, VDParse.CheckVDHeader(datei));
+
+            using (Dialoge dialoge = new Dialoge())
+            {
+                XMLData daten;
+                Vd0Datei ohneEnde = new Vd0Datei().Block(8, 1, 0, new byte[] { 1 });
+                Assert.Equal(VDParse.NO_EOF_IDENTIFIER_ERROR, Parse(ohneEnde, out daten));
+                Assert.Equal(new[] { "Datei enthält keinen 'End of File'-Datenblock!" }, dialoge.Texte);
+            }
+        }
+
+        [Fact]
+        public void ZeroPaddingUpToTheNextBlockBoundaryIsSkipped()
+        {
+            // block 1 ends at offset 132; zeros pad to 133 = 5 + 128, where block 2 starts
+            Vd0Datei d = new Vd0Datei().Block(8, 1, 0, new byte[119]);
+            d.Bytes.Add(0);
+            d.Block(3, 1, 0, new byte[] { 0x55 }).Ende();
+            Assert.Equal(133, d.Bytes.IndexOf(7, 20));
+            XMLData daten;
+            Assert.Equal(VDParse.ERROR_FREE, Parse(d, out daten));
+            Assert.Equal(new ArrayList { 0x55 }, daten.FileContent.PowerStack.Data);
+            Assert.Equal(-1, daten.FileContent.EOF.DataTyp);
+        }
+
+        [Fact]
+        public void FormatErrorNearTheStartShowsTheExcerpt()
+        {
+            Vd0Datei d = new Vd0Datei();
+            d.Bytes.AddRange(new byte[] { 6, 3, 1, 0, 0, 1, 0, 0, 0 });
+            d.Ende();
+            using (Dialoge dialoge = new Dialoge())
+            {
+                XMLData daten;
+                Assert.Equal(0, Parse(d, out daten));
+                Assert.Equal("Ungültige Headerlänge!", dialoge.Texte[0]);
+                vd0Dump auszug = Assert.IsType<vd0Dump>(dialoge.Formulare[1]);
+                Assert.Contains("Fehlerhafter Header bei Offset 0x00000005", Inhalt(auszug));
+                Assert.Contains("00000000  56 41 52 50", Inhalt(auszug));
+            }
+        }
+    }
+}
