@@ -525,7 +525,7 @@ namespace IXSATO.VarData.Interpreter
 					return;
 				}
 				// The session opened above stays open for the worker thread. ResultCallback closes
-				// it after a successful upload.
+				// it when the upload has ended.
 				Upload UploadObject = new Upload(C_COM, C_ADD, C_sVD0File,new UploadCallback(ResultCallback));
 				System.Threading.Thread VDAllUploadThread = new System.Threading.Thread(new System.Threading.ThreadStart(UploadObject.VDAllUpload));
 				VDAllUploadThread.Start();
@@ -536,12 +536,19 @@ namespace IXSATO.VarData.Interpreter
 				timerCheckConection.Enabled = true;
 		}
 		/// <summary>
-		/// A non-zero result means failure: the sub-error codes are read and the dialog stays open.
+		/// A non-zero result means failure: the sub-error codes are read, the session is closed, the
+		/// probe runs again and the dialog stays open.
 		/// On success the session is closed and the dialog closes with OK, unless closing the
 		/// session fails.
 		/// </summary>
 		public void ResultCallback(int nResult)
 		{		
+			// Called on the upload thread; the form is only touched on its own thread.
+			if (InvokeRequired)
+			{
+				Invoke(new UploadCallback(ResultCallback), new object[] { nResult });
+				return;
+			}
 			int nResult2,nMasterDevNr,nErrClassCode,nErrDevNrAndGroupCode,nErrVarId;			
 			string sMsg;
 			
@@ -552,6 +559,8 @@ namespace IXSATO.VarData.Interpreter
 				ProtectGui(false);
 				C_UploadDone = true;
 				nResult2 = VarDataNetWrapper.WGetSubErrorCodes(ref nMasterDevNr,ref nErrClassCode,ref nErrDevNrAndGroupCode,ref nErrVarId);
+				VarDataNetWrapper.WCloseVarDataSession();
+				timerCheckConection.Enabled = true;
 				// Both codes print as at least two hex digits, e.g. a class of 26 shows as 0x1a.
 				sMsg = "Vardata-Upload fehlgeschlagen!"+" (Fehlerklasse: 0x"+nMasterDevNr.ToString("x2")+",Sub-Fehler-Code: 0x"+nResult2.ToString("x2")+")\n";
 				sMsg +="Bitte überprüfen sie, ob die Gerätefirmware einen Vardata-Upload über das ausgewählte Medium ünterstützt!";
