@@ -9,13 +9,15 @@ using System.Windows.Forms;
 namespace Tests
 {
     /// <summary>
-    /// Answers every modal dialog (message boxes, vd0Dump, ...) that opens while it runs with OK,
-    /// as a user would, and records their texts.
+    /// Answers every modal dialog (message boxes, vd0Dump, ...) that opens while it runs with its
+    /// OK button, as a user would, and records their texts.
     /// </summary>
     public sealed class Dialoge : IDisposable
     {
         public readonly List<string> Texte = new List<string>();
         public readonly List<Form> Formulare = new List<Form>();
+        /// <summary>Fills a dialog's fields before it is confirmed.</summary>
+        public Action<Form> Ausfuellen;
         readonly Timer timer = new Timer();
 
         public Dialoge()
@@ -30,7 +32,12 @@ namespace Tests
                     FieldInfo fld = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Texte.Add(fld != null ? (string)fld.GetValue(f) : f.Text);
                     Formulare.Add(f);
-                    f.DialogResult = DialogResult.OK;
+                    if (Ausfuellen != null)
+                        Ausfuellen(f);
+                    if (f.AcceptButton != null)
+                        f.AcceptButton.PerformClick();
+                    else
+                        f.DialogResult = DialogResult.OK;
                 }
             };
             timer.Start();

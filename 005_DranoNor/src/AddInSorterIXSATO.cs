@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using FileSystemTag2;
-using RegistryTag2;
+using static DranoNor.FileSystemTag2;
+using static DranoNor.RegistryTag2;
 
 namespace DranoNor
 {

@@ -1494,12 +1494,13 @@ namespace DranoNor
                     if (autoStart != Form1.ASNoAutoStart && PerformAutoStartEvent != null)
                     {
                         // Hidden modes never show the window. The install then runs with message
-                        // boxes filtered according to SetAutoStart.
+                        // boxes filtered according to SetAutoStart. A hidden window has no taskbar
+                        // entry; ShowInTaskbar is left alone, since changing it recreates the
+                        // window and, under Mono, runs Load again.
                         if ((autoStart == Form1.ASShowErrors) ||
                             (autoStart == Form1.ASShowNothing))
                         {
                             this.Visible = false;
-                            this.ShowInTaskbar = false;
                         }
                         // Queued rather than called, so the Start click runs from the message loop
                         // after Load has returned.
@@ -2059,7 +2060,7 @@ namespace DranoNor
 			}
             colHeaderName.Width = col2Width + 30;
             colHeaderTyp.Width = col3Width + 10;
-            if (col3Width > MAXCOL2WIDTH)
+            if (col4Width > MAXCOL2WIDTH)
 				col4Width = MAXCOL2WIDTH;
             colHeaderValue.Width = col4Width + 10;
             listViewReg.EndUpdate();

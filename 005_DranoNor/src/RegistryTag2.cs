@@ -844,7 +844,8 @@ namespace DranoNor
                {
                   ret = false;
                }
-               delParent.Close();
+               if (delParent != null)
+                  delParent.Close();
                if (ret)
                {
                   if (rekursiv)

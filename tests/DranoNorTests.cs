@@ -1,0 +1,198 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using DranoNor;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    public class DranoNorTests
+    {
+        static readonly string Programm = typeof(AddIn).Assembly.Location;
+
+        static T Feld<T>(object o, string name)
+        {
+            return VdiTests.Feld<T>(o, name);
+        }
+
+        static string Ordner()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "dn" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>Runs a program under Mono as its own process; returns the exit code.</summary>
+        internal static int Starte(string exe, params string[] args)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", args));
+            psi.UseShellExecute = false;
+            using (Process p = Process.Start(psi))
+            {
+                Assert.True(p.WaitForExit(60000), "timeout: " + exe);
+                return p.ExitCode;
+            }
+        }
+
+        static TreeNode Knoten(TreeNodeCollection nodes, string text)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (n.Text == text)
+                    return n;
+                TreeNode k = Knoten(n.Nodes, text);
+                if (k != null)
+                    return k;
+            }
+            return null;
+        }
+
+        static void Weiter(Form1 f)
+        {
+            Feld<Button>(f, "buttonForward").PerformClick();
+        }
+
+        static void Setze(Form dialog, string feld, string text)
+        {
+            FieldInfo fi = dialog.GetType().GetField(feld, BindingFlags.NonPublic | BindingFlags.Instance);
+            if (fi != null)
+                ((TextBox)fi.GetValue(dialog)).Text = text;
+        }
+
+        /// <summary>
+        /// The wizard as a user goes through it: new add-in, type and version, a subfolder of
+        /// &lt;Temp&gt; with one file, a registry string and DWORD, then "Create AddIn".
+        /// </summary>
+        static string NeuesAddIn(string dir, string unterordner, string datei, string schluessel)
+        {
+            string addIn = Path.Combine(dir, "neu.exe");
+            using (Dialoge dialoge = new Dialoge())
+            using (Form1 f = new Form1())
+            {
+                f.Show();
+                Weiter(f);                                                        // Start: new
+                Feld<ComboBox>(f, "cbPachtyp").SelectedIndex = 3;                 // Movitools
+                Feld<TextBox>(f, "tbVers1").Text = "2";
+                Feld<TextBox>(f, "tbKomm").Text = "Test-AddIn";
+                Weiter(f);                                                        // General
+                TreeView files = Feld<TreeView>(f, "treeViewFiles");
+                files.SelectedNode = Knoten(files.Nodes, "<Temp>");
+                dialoge.Ausfuellen = d => Setze(d, "textBoxInput", unterordner);
+                Feld<ToolStripMenuItem>(f, "miCreateSub").PerformClick();
+                files.SelectedNode = Knoten(files.Nodes, unterordner);
+                ((FileSystemTag2)files.SelectedNode.Tag).AddAddFiles(datei, true);  // what "add file" does with the chosen file
+                Weiter(f);                                                        // Files
+                TreeView reg = Feld<TreeView>(f, "treeViewReg");
+                reg.SelectedNode = Knoten(reg.Nodes, "HKEY_CURRENT_USER");
+                dialoge.Ausfuellen = d => Setze(d, "textBoxInput", schluessel);
+                Feld<ToolStripMenuItem>(f, "miCreateSubKey").PerformClick();
+                reg.SelectedNode = Knoten(reg.Nodes, Path.GetFileName(schluessel));
+                Feld<CheckBox>(f, "cbRegKeyUninstall").Checked = true;
+                dialoge.Ausfuellen = d => { Setze(d, "textBoxName", "Text"); Setze(d, "textBoxValue", "Hallo"); };
+                Feld<ToolStripMenuItem>(f, "miAddChrStr").PerformClick();
+                dialoge.Ausfuellen = d => { Setze(d, "textBoxName", "Zahl"); Setze(d, "textBoxValue", "0x10"); };
+                Feld<ToolStripMenuItem>(f, "miAddDword").PerformClick();
+                dialoge.Ausfuellen = null;
+                Weiter(f);                                                        // Registry
+                Feld<TextBox>(f, "tbAddInName").Text = addIn;
+                Weiter(f);                                                        // Create AddIn
+                Assert.Contains("AddIn successfully created", dialoge.Texte);
+                Assert.Equal(Form1.noError, Form1.errorCode);
+            }
+            return addIn;
+        }
+
+        [Fact]
+        public void WizardCreatesAnAddInThatInstallsAndUninstallsItself()
+        {
+            string dir = Ordner();
+            string datei = Path.Combine(dir, "inhalt.txt");
+            File.WriteAllText(datei, "Inhalt");
+            string unterordner = Path.GetFileName(dir) + "_ziel";
+            string schluessel = @"Software\DranoNorTest\" + unterordner;
+            string addIn = NeuesAddIn(dir, unterordner, datei, schluessel);
+
+            AddIn geladen = new AddIn();
+            Exception exc;
+            Assert.True(geladen.IsThisAnAddIn(addIn));
+            Assert.Equal(0, geladen.LoadAddInData(addIn, false, true, out exc));
+            Assert.Equal(AddIn.AddInTyp.TypMovitools, geladen.PData.PTyp);
+            Assert.Equal("2", geladen.PData.VersDigit1);
+
+            string ziel = Path.Combine(Path.GetTempPath(), unterordner, "inhalt.txt");
+            Assert.Equal(0, Starte(addIn, "-s3", "-i"));
+            Assert.Equal("Inhalt", File.ReadAllText(ziel));
+            Assert.Contains("Finished successfully", File.ReadAllText(geladen.InstallProtocolFileName));
+            using (RegistryKey k = Registry.CurrentUser.OpenSubKey(schluessel))
+            {
+                Assert.Equal("Hallo", k.GetValue("Text"));
+                Assert.Equal(16, k.GetValue("Zahl"));
+            }
+            Assert.Equal(0, Starte(addIn, "-s3", "-u"));
+            Assert.False(File.Exists(ziel));
+            Assert.Contains("Finished successfully", File.ReadAllText(geladen.UninstallProtocolFileName));
+        }
+
+        [Fact]
+        public void OpeningAnAddInShowsItAndCreatesAnEqualOne()
+        {
+            string dir = Ordner();
+            string datei = Path.Combine(dir, "inhalt.txt");
+            File.WriteAllText(datei, "Inhalt");
+            string original = NeuesAddIn(dir, "dnoffen", datei, @"Software\DranoNorTest\offen");
+            File.Delete(datei);   // the data comes from the add-in now
+            string kopie = Path.Combine(dir, "kopie.exe");
+            using (Dialoge dialoge = new Dialoge())
+            using (Form1 f = new Form1())
+            {
+                f.Show();
+                Feld<RadioButton>(f, "radioButtonExist").Checked = true;
+                Feld<TextBox>(f, "tbProjektName").Text = original;
+                Weiter(f);
+                Assert.Equal(3, Feld<ComboBox>(f, "cbPachtyp").SelectedIndex);
+                Assert.Equal("Test-AddIn", Feld<TextBox>(f, "tbKomm").Text);
+                Weiter(f);
+                TreeView files = Feld<TreeView>(f, "treeViewFiles");
+                files.SelectedNode = Knoten(files.Nodes, "dnoffen");
+                Assert.Contains("inhalt.txt", VdiTests.Inhalt(Feld<ListView>(f, "listViewFiles").Parent));
+                Weiter(f);
+                TreeView reg = Feld<TreeView>(f, "treeViewReg");
+                reg.SelectedNode = Knoten(reg.Nodes, "offen");
+                Assert.Contains("Hallo", VdiTests.Inhalt(Feld<ListView>(f, "listViewReg").Parent));
+                Weiter(f);
+                Feld<TextBox>(f, "tbAddInName").Text = kopie;
+                Weiter(f);
+                Assert.Contains("AddIn successfully created", dialoge.Texte);
+            }
+            AddIn a = new AddIn(), b = new AddIn();
+            Exception exc;
+            Assert.Equal(0, a.LoadAddInData(original, false, true, out exc));
+            Assert.Equal(0, b.LoadAddInData(kopie, false, true, out exc));
+            Assert.Equal(Inhalt(a.PData), Inhalt(b.PData));
+        }
+
+        static string Inhalt(AddIn.AddInData2 d)
+        {
+            string s = d.PTyp + "|" + d.Comment + "|" + d.VersDigit1 + d.VersDigit2 + d.VersDigit3 + d.VersDigit4;
+            foreach (FileSystemTag2 t in d.FileDataTags)
+            {
+                s += "|" + t.AddInPath + ":" + t.NodeName + ":" + t.NType;
+                foreach (FileSystemTag2.AddInFile f in t.ListAddFiles)
+                    s += ":" + f.FileName + "=" + Convert.ToBase64String(f.FileData) + (f.Uninstall ? "u" : "");
+            }
+            foreach (RegistryTag2 t in d.RegistryDataTags)
+            {
+                s += "|" + t.AddInPath;
+                foreach (RegistryTag2.AddInRegString v in t.AddString)
+                    s += ":" + v.Name + "=" + v.Value + (v.Uninstall ? "u" : "");
+                foreach (RegistryTag2.AddInRegDword v in t.AddDword)
+                    s += ":" + v.Name + "=" + v.Value + (v.Uninstall ? "u" : "");
+            }
+            return s;
+        }
+    }
+}
