@@ -194,5 +194,116 @@ namespace Tests
             }
             return s;
         }
+            [Theory]
+        [InlineData("-x", 0)]
+        [InlineData("-s5", 0)]
+        [InlineData("-ux", 0)]
+        [InlineData("-v12", 0)]
+        [InlineData("-c/kein/ordner/cfg.xml", 0)]
+        [InlineData("-i -s", 1)]
+        public void WrongCommandLineShowsTheOptionsAndExitsWithOne(string args, int index)
+        {
+            MethodInfo main = typeof(AddIn).Assembly.GetType("DranoNor.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            using (Dialoge dialoge = new Dialoge())
+            {
+                Assert.Equal(Form1.commandLineError, main.Invoke(null, new object[] { args.Split(' ') }));
+                Assert.Contains("Wrong Parameter at index " + index, dialoge.Texte[0]);
+                Assert.Contains("Possible parameters", dialoge.Texte[0]);
+            }
+        }
+
+        /// <summary>A config file: AddInData2 as XML, two files in &lt;Temp&gt;\sub, one to uninstall.</summary>
+        static string Konfiguration(string dir, string unterordner, string addIn)
+        {
+            File.WriteAllText(Path.Combine(dir, "weg.txt"), "weg");
+            File.WriteAllText(Path.Combine(dir, "bleibt.txt"), "bleibt");
+            FileSystemTag2 tag = new FileSystemTag2(@"<Temp>\" + unterordner);
+            tag.AddAddFiles(Path.Combine(dir, "weg.txt"), true);
+            tag.AddAddFiles(Path.Combine(dir, "bleibt.txt"), false);
+            AddIn.AddInData2 ad = new AddIn.AddInData2(addIn, new List<FileSystemTag2> { tag }, new List<RegistryTag2>(),
+                AddIn.AddInTyp.TypSecos, "Konfig", "*", "*", "*", "*");
+            string cfg = Path.Combine(dir, "cfg.xml");
+            using (FileStream fs = File.Create(cfg))
+                new System.Xml.Serialization.XmlSerializer(typeof(AddIn.AddInData2)).Serialize(fs, ad);
+            return cfg;
+        }
+
+        [Fact]
+        public void ConfigFileCreatesAnAddInWithoutAWindow()
+        {
+            string dir = Ordner();
+            string addIn = Path.Combine(dir, "konfig.exe");
+            Assert.Equal(Form1.noError, Starte(Programm, "-c" + Konfiguration(dir, "dnkonfig", addIn), "-v1.2.3"));
+            AddIn a = new AddIn();
+            Exception exc;
+            Assert.Equal(0, a.LoadAddInData(addIn, false, true, out exc));
+            Assert.Equal(new[] { "1", "2", "3", "*" }, new[] { a.PData.VersDigit1, a.PData.VersDigit2, a.PData.VersDigit3, a.PData.VersDigit4 });
+            Assert.Equal("bleibt", System.Text.Encoding.ASCII.GetString(a.PData.FileDataTags[0].ListAddFiles[0].FileData));
+            Assert.Equal("dnkonfig", a.PData.FileDataTags[0].NodeName);
+        }
+
+        [Fact]
+        public void InstallStateAndUninstallFlagsAreKept()
+        {
+            string dir = Ordner();
+            string unterordner = Path.GetFileName(dir) + "_st";
+            string addIn = Path.Combine(dir, "status.exe");
+            AddIn a = new AddIn();
+            Assert.Equal(0, a.CreateAddIn(Konfiguration(dir, unterordner, addIn), ""));
+            Exception exc;
+            Assert.Equal(0, a.LoadAddInData(addIn, false, true, out exc));
+            string ziel = Path.Combine(Path.GetTempPath(), unterordner);
+
+            Assert.Equal(1, a.UninstallThisAddIn(false));            // not installed
+            Assert.Equal(0, a.InstallThisAddIn(false));
+            Assert.Equal(1, a.InstallThisAddIn(false));              // already installed
+            Assert.Equal(0, a.InstallThisAddIn(true));               // state ignored
+            Assert.True(File.Exists(Path.Combine(a.InstallProtocolFileName.Replace("_Install.txt", "_Backup"), "weg.txt.bak")));
+            Assert.Equal(0, a.UninstallThisAddIn(false));
+            Assert.False(File.Exists(Path.Combine(ziel, "weg.txt")));
+            Assert.Equal("bleibt", File.ReadAllText(Path.Combine(ziel, "bleibt.txt")));
+            Assert.Equal(1, a.UninstallThisAddIn(false));
+        }
+
+        [Fact]
+        public void DamagedOrPlainFileIsNoAddIn()
+        {
+            string dir = Ordner();
+            string addIn = Path.Combine(dir, "kaputt.exe");
+            AddIn a = new AddIn();
+            Assert.Equal(0, a.CreateAddIn(Konfiguration(dir, "dnkaputt", addIn), ""));
+            byte[] bytes = File.ReadAllBytes(addIn);
+            bytes[bytes.Length - 200] ^= 0xFF;
+            File.WriteAllBytes(addIn, bytes);
+            Exception exc;
+            Assert.True(a.IsThisAnAddIn(addIn));
+            Assert.Equal(2, a.LoadAddInData(addIn, false, true, out exc));
+            Assert.Contains("damaged", exc.Message);
+            Assert.False(a.IsThisAnAddIn(Programm));
+            Assert.Equal(1, a.LoadAddInData(Programm, false, true, out exc));
+        }
+
+        [Fact]
+        public void LastFoldersAreKeptAndInfoBoxShowsTheAddIn()
+        {
+            string dir = Ordner();
+            using (Dialoge dialoge = new Dialoge())
+            {
+                using (Form1 f = new Form1())
+                {
+                    f.Show();
+                    Feld<OpenFileDialog>(f, "openFileDialogLoadAddIn").InitialDirectory = dir;
+                    typeof(Form1).GetMethod("labelInfo_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
+                    Assert.IsType<InfoBox>(dialoge.Formulare[0]);
+                    Assert.Equal("AddIn info", dialoge.Texte[0]);
+                    f.Close();
+                }
+                using (Form1 f = new Form1())
+                {
+                    f.Show();
+                    Assert.Equal(dir, Feld<OpenFileDialog>(f, "openFileDialogLoadAddIn").InitialDirectory);
+                }
+            }
+        }
     }
 }
