@@ -76,6 +76,7 @@ namespace IXSATO.Defines
 													null,
 													null,
 													null,
+													null,
 													null, //50
 													new Icon(typeof(IXSATODeviceNode), "Unknown.ico").ToBitmap(), //Unknown
 													new Icon(typeof(IXSATODeviceNode), "Inapplicable.ico").ToBitmap() //Inapplicable

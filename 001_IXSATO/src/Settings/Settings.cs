@@ -29,10 +29,6 @@ namespace IXSATO.Settings
 		public Settings()
 			: this(Assembly.GetCallingAssembly().GetName().Name.Trim().Replace(' ', '_') + ".xml")
 		{
-			// Runs after the chained constructor has already called Laden, so it overwrites any
-			// time loaded from the file with DateTime.MinValue. Only the xmlName constructor keeps
-			// the loaded time.
-			lastModification = new DateTime();
 		} // Konstruktor
 
 		Hashtable nameWert = new Hashtable();

@@ -143,9 +143,8 @@ namespace IXSATO.Utilities
                 Regex regex_tag = new Regex("^[\\s]*\"(?<TAG>[\\s\\S]+)\"[\\s]*$", RegexOptions.IgnoreCase);
 
                 memstream = new MemoryStream();
-                // The declaration says ISO-8859-1 while the body is written as UTF-8, so non-ASCII
-                // values are read back as the wrong characters.
-                byte[] utf8string = System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"iso-8859-1\"?>");
+                // The body is written as UTF-8 below, and the declaration says so.
+                byte[] utf8string = System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?>");
                 memstream.Write(utf8string, 0, utf8string.Length);
 
                 txtreader = File.OpenText(datei);
