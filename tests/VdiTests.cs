@@ -75,6 +75,17 @@ namespace Tests
             byte[] text = Encoding.ASCII.GetBytes("3|Werk|4711");
             byte[] ts = new byte[120 + text.Length];
             text.CopyTo(ts, 120);
+            // IPOS variable texts: block 664, 20 entries of number and 31-character name
+            byte[] texte = new byte[4 + 20 * 33];
+            texte[0] = 0x98; texte[1] = 0x02; texte[2] = 20;
+            for (int i = 0; i < 20; i++)
+            {
+                texte[4 + 33 * i] = (byte)i;
+                Encoding.ASCII.GetBytes(("Variable" + i).PadRight(31)).CopyTo(texte, 4 + 33 * i + 2);
+            }
+            // IPOS info: length 120, info from byte 56, conversion factor 10000
+            byte[] info = new byte[120];
+            info[0] = 120; info[2] = 56; info[4] = 0x10; info[5] = 0x27;
             return new Vd0Datei()
                 .Ident(0x000D0200)                                         // MOVIDRIVE B
                 .Block(1, 4, 8488, Vd0Datei.Be32(1500, -200))                // parameters 160, 161
@@ -86,6 +97,8 @@ namespace Tests
                 .Block(7, 1, 0, ts)
                 .Block(8, 1, 0, new byte[] { 9, 9 })
                 .Block(9, 2, 0, Vd0Datei.Be16(160))
+                .Block(10, 1, 0, texte)
+                .Block(11, 1, 0, info)
                 .Block(12, 8, 0, new byte[] { 0x10, 0, 0, 0, 0, 42, 1, 7 })
                 .Block(50, 1, 0, new byte[] { 0xAB, 0xCD })
                 .Ende();
@@ -114,6 +127,8 @@ namespace Tests
                 Assert.Contains("4711", Seite(vdi, "Typenschild"));
                 Assert.Contains("00000000  09 09", Seite(vdi, "Scratch Pad"));
                 Assert.Contains("Festsollwert n11", Seite(vdi, "Kurzmenü Handbediengerät"));
+                Assert.Contains("Variable19", Seite(vdi, "IPOS-Variablentexte"));
+                Assert.Contains("10000", Seite(vdi, "IPOS-Infobereich"));
                 Assert.Contains("4096\t1\t42\t7", Seite(vdi, "CanOpen-Daten"));
                 Assert.Contains("AB CD", Seite(vdi, "Unbekannte Daten"));
                 Assert.Empty(dialoge.Texte);
