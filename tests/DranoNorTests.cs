@@ -38,19 +38,6 @@ namespace Tests
             }
         }
 
-        static TreeNode Knoten(TreeNodeCollection nodes, string text)
-        {
-            foreach (TreeNode n in nodes)
-            {
-                if (n.Text == text)
-                    return n;
-                TreeNode k = Knoten(n.Nodes, text);
-                if (k != null)
-                    return k;
-            }
-            return null;
-        }
-
         static void Weiter(Form1 f)
         {
             Feld<Button>(f, "buttonForward").PerformClick();
@@ -80,17 +67,17 @@ namespace Tests
                 Feld<TextBox>(f, "tbKomm").Text = "Test-AddIn";
                 Weiter(f);                                                        // General
                 TreeView files = Feld<TreeView>(f, "treeViewFiles");
-                files.SelectedNode = Knoten(files.Nodes, "<Temp>");
+                files.SelectedNode = VdiTests.Knoten(files.Nodes, "<Temp>");
                 dialoge.Ausfuellen = d => Setze(d, "textBoxInput", unterordner);
                 Feld<ToolStripMenuItem>(f, "miCreateSub").PerformClick();
-                files.SelectedNode = Knoten(files.Nodes, unterordner);
+                files.SelectedNode = VdiTests.Knoten(files.Nodes, unterordner);
                 ((FileSystemTag2)files.SelectedNode.Tag).AddAddFiles(datei, true);  // what "add file" does with the chosen file
                 Weiter(f);                                                        // Files
                 TreeView reg = Feld<TreeView>(f, "treeViewReg");
-                reg.SelectedNode = Knoten(reg.Nodes, "HKEY_CURRENT_USER");
+                reg.SelectedNode = VdiTests.Knoten(reg.Nodes, "HKEY_CURRENT_USER");
                 dialoge.Ausfuellen = d => Setze(d, "textBoxInput", schluessel);
                 Feld<ToolStripMenuItem>(f, "miCreateSubKey").PerformClick();
-                reg.SelectedNode = Knoten(reg.Nodes, Path.GetFileName(schluessel));
+                reg.SelectedNode = VdiTests.Knoten(reg.Nodes, Path.GetFileName(schluessel));
                 Feld<CheckBox>(f, "cbRegKeyUninstall").Checked = true;
                 dialoge.Ausfuellen = d => { Setze(d, "textBoxName", "Text"); Setze(d, "textBoxValue", "Hallo"); };
                 Feld<ToolStripMenuItem>(f, "miAddChrStr").PerformClick();
@@ -157,11 +144,11 @@ namespace Tests
                 Assert.Equal("Test-AddIn", Feld<TextBox>(f, "tbKomm").Text);
                 Weiter(f);
                 TreeView files = Feld<TreeView>(f, "treeViewFiles");
-                files.SelectedNode = Knoten(files.Nodes, "dnoffen");
+                files.SelectedNode = VdiTests.Knoten(files.Nodes, "dnoffen");
                 Assert.Contains("inhalt.txt", VdiTests.Inhalt(Feld<ListView>(f, "listViewFiles").Parent));
                 Weiter(f);
                 TreeView reg = Feld<TreeView>(f, "treeViewReg");
-                reg.SelectedNode = Knoten(reg.Nodes, "offen");
+                reg.SelectedNode = VdiTests.Knoten(reg.Nodes, "offen");
                 Assert.Contains("Hallo", VdiTests.Inhalt(Feld<ListView>(f, "listViewReg").Parent));
                 Weiter(f);
                 Feld<TextBox>(f, "tbAddInName").Text = kopie;

@@ -48,7 +48,7 @@ namespace Tests
             return sb.ToString();
         }
 
-        static TreeNode Knoten(TreeNodeCollection nodes, string text)
+        internal static TreeNode Knoten(TreeNodeCollection nodes, string text)
         {
             foreach (TreeNode n in nodes)
             {

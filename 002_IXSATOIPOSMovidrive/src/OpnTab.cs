@@ -663,57 +663,39 @@ namespace IXSATO.IPOS.Movidrive
                                 return false;
                             }
                             opd.Typ = (Opd.OPDTYP)speicher;
-                            zahl = "";
                             zustand = ZUSTAND.Z_OPDPOS;
                             break;
-                        case ZUSTAND.Z_OPDPOS:
-                            if (zeichen == ':' || zeichen == ',')
-                            {
-                                opd.bBytePosInHex = Convert.ToByte(zahl);
-                                zahl = "";
-                                zustand = (zeichen == ':') ? ZUSTAND.Z_BLOCK : ZUSTAND.Z_MIN;
-                            }
-                            else
-                            {
-                                zahl += zeichen;
-                            }
-                            break;
-                        case ZUSTAND.Z_BLOCK:
-                            if (zeichen == ',')
-                            {
-                                opd.wBlockNr = Convert.ToUInt16(zahl);
-                                zahl = "";
-                                zustand = ZUSTAND.Z_MIN;
-                            }
-                            else
-                            {
-                                zahl += zeichen;
-                            }
-                            break;
-                        case ZUSTAND.Z_MIN:
-                            if (zeichen == ',')
-                            {
-                                opd.lMin = Convert.ToInt32(zahl);
-                                zahl = "";
-                                zustand = ZUSTAND.Z_MAX;
-                            }
-                            else
-                            {
-                                zahl += zeichen;
-                            }
-                            break;
-                        case ZUSTAND.Z_MAX:
-                            if (zeichen != '%')
+                        default:
+                            // Zahlenfelder: Byteposition [:Block], Minimum, Maximum
+                            if (zeichen != ',' && zeichen != ':' && zeichen != '%')
                             {
                                 zahl += zeichen;
                                 break;
                             }
-                            opd.lMax = Convert.ToInt32(zahl);
-                            zustand = ZUSTAND.Z_BEGINN;
-                            if (!this.OperandBearbeiten(pIpos, opd, wAddr, ref line, ref psInd, typ))
+                            switch (zustand)
                             {
-                                return false;
+                                case ZUSTAND.Z_OPDPOS:
+                                    opd.bBytePosInHex = Convert.ToByte(zahl);
+                                    zustand = (zeichen == ':') ? ZUSTAND.Z_BLOCK : ZUSTAND.Z_MIN;
+                                    break;
+                                case ZUSTAND.Z_BLOCK:
+                                    opd.wBlockNr = Convert.ToUInt16(zahl);
+                                    zustand = ZUSTAND.Z_MIN;
+                                    break;
+                                case ZUSTAND.Z_MIN:
+                                    opd.lMin = Convert.ToInt32(zahl);
+                                    zustand = ZUSTAND.Z_MAX;
+                                    break;
+                                default:
+                                    opd.lMax = Convert.ToInt32(zahl);
+                                    zustand = ZUSTAND.Z_BEGINN;
+                                    if (!this.OperandBearbeiten(pIpos, opd, wAddr, ref line, ref psInd, typ))
+                                    {
+                                        return false;
+                                    }
+                                    break;
                             }
+                            zahl = "";
                             break;
                     }
                 }

@@ -13,7 +13,7 @@ namespace IXSATO.VarData.Interpreter
 	public class vd0Dump : System.Windows.Forms.Form
 	{
 		private System.Windows.Forms.TextBox textBoxHeader;
-		private System.Windows.Forms.TextBox textBoxHex;
+		private VDITextBox textBoxHex;
 		private System.Windows.Forms.Button buttonOK;
 
 		public vd0Dump(ArrayList bytes, string title)
@@ -29,8 +29,10 @@ namespace IXSATO.VarData.Interpreter
 				this.textBoxHeader.Visible = false;
 			else
 				this.textBoxHeader.Text = header.Replace("\r\n", "\n").Replace("\n", "\r\n");
-			this.textBoxHex.Text = HexText(bytes, offset);
-			this.textBoxHex.Select(0, 0);
+			this.textBoxHex = new VDITextBox(new ArrayList(new string[] { HexText(bytes, offset) }));
+			this.textBoxHex.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.Controls.Add(this.textBoxHex);
+			this.textBoxHex.BringToFront();
 		}
 
 		/// <summary>
@@ -62,7 +64,6 @@ namespace IXSATO.VarData.Interpreter
 		private void InitializeComponent()
 		{
 			this.textBoxHeader = new System.Windows.Forms.TextBox();
-			this.textBoxHex = new System.Windows.Forms.TextBox();
 			this.buttonOK = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
@@ -73,16 +74,6 @@ namespace IXSATO.VarData.Interpreter
 			this.textBoxHeader.ReadOnly = true;
 			this.textBoxHeader.Height = 110;
 			this.textBoxHeader.Name = "textBoxHeader";
-			// 
-			// textBoxHex
-			// 
-			this.textBoxHex.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.textBoxHex.Font = new System.Drawing.Font("Courier New", 9F);
-			this.textBoxHex.Multiline = true;
-			this.textBoxHex.ReadOnly = true;
-			this.textBoxHex.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.textBoxHex.WordWrap = false;
-			this.textBoxHex.Name = "textBoxHex";
 			// 
 			// buttonOK
 			// 
@@ -96,7 +87,6 @@ namespace IXSATO.VarData.Interpreter
 			this.AcceptButton = this.buttonOK;
 			this.CancelButton = this.buttonOK;
 			this.ClientSize = new System.Drawing.Size(620, 440);
-			this.Controls.Add(this.textBoxHex);
 			this.Controls.Add(this.textBoxHeader);
 			this.Controls.Add(this.buttonOK);
 			this.Name = "vd0Dump";

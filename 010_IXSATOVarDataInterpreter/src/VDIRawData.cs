@@ -10,7 +10,7 @@ namespace IXSATO.VarData.Interpreter
 	/// </summary>
 	public class VDIRawData : System.Windows.Forms.UserControl
 	{
-		private System.Windows.Forms.TextBox textBoxHex;
+		private VDITextBox textBoxHex;
 		private System.Windows.Forms.Label labelHeader;
 		private VDRawData rawData;
 		private Language language;
@@ -20,14 +20,8 @@ namespace IXSATO.VarData.Interpreter
 			this.rawData = rawData;
 			this.language = lang;
 
-			this.textBoxHex = new System.Windows.Forms.TextBox();
+			this.textBoxHex = new VDITextBox(new ArrayList(new string[] { vd0Dump.HexText(rawData.Data, 0) }));
 			this.textBoxHex.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.textBoxHex.Font = new System.Drawing.Font("Courier New", 9F);
-			this.textBoxHex.Multiline = true;
-			this.textBoxHex.ReadOnly = true;
-			this.textBoxHex.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-			this.textBoxHex.WordWrap = false;
-			this.textBoxHex.Text = vd0Dump.HexText(rawData.Data, 0);
 			this.Controls.Add(this.textBoxHex);
 
 			this.labelHeader = new System.Windows.Forms.Label();
