@@ -12,14 +12,9 @@ namespace IXSATO.VarData.Interpreter
 	{
 		private VDITextBox textBoxHex;
 		private System.Windows.Forms.Label labelHeader;
-		private VDRawData rawData;
-		private Language language;
 
 		public VDIRawData(VDRawData rawData, bool bHeader, Language lang)
 		{
-			this.rawData = rawData;
-			this.language = lang;
-
 			this.textBoxHex = new VDITextBox(new ArrayList(new string[] { vd0Dump.HexText(rawData.Data, 0) }));
 			this.textBoxHex.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.Controls.Add(this.textBoxHex);
