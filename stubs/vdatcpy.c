@@ -50,9 +50,18 @@ static unsigned short crc_of(const unsigned char *d, long n)
 
 unsigned short CalcCRC16(unsigned char *Data, unsigned short DataLen) { return crc_of(Data, DataLen); }
 
+/* The driver takes Windows paths: a backslash separates folders as '/' does. */
+static FILE *open_path(const char *name, const char *mode)
+{
+    char path[4096];
+    snprintf(path, sizeof path, "%s", name);
+    for (char *c = path; *c; c++) if (*c == '\\') *c = '/';
+    return fopen(path, mode);
+}
+
 static unsigned char *read_file(const char *name, long *n)
 {
-    FILE *f = fopen(name, "rb");
+    FILE *f = open_path(name, "rb");
     if (!f) return NULL;
     fseek(f, 0, SEEK_END); *n = ftell(f); fseek(f, 0, SEEK_SET);
     unsigned char *d = malloc(*n > 0 ? *n : 1);
@@ -118,7 +127,7 @@ static int load_file(const char *name, Image *im)
 static int save_file(const char *name, const Image *im)
 {
     unsigned char *d; long n = serialize(im, &d);
-    FILE *f = fopen(name, "wb");
+    FILE *f = open_path(name, "wb");
     int ok = f && fwrite(d, 1, n, f) == (size_t)n;
     if (f) fclose(f);
     free(d);
@@ -274,7 +283,7 @@ int WriteCRC16(const char *filename)
     if (!d || n < 2) { free(d); return fail(E_FILE); }
     unsigned short crc = crc_of(d, n - 2);
     d[n - 2] = crc >> 8; d[n - 1] = crc & 0xFF;
-    FILE *f = fopen(filename, "wb");
+    FILE *f = open_path(filename, "wb");
     int ok = f && fwrite(d, 1, n, f) == (size_t)n;
     if (f) fclose(f);
     free(d);
@@ -293,7 +302,7 @@ int FileUploadMem(const char *filename, unsigned char *pbData, int *DataLen)
 
 int FileDownloadMem(const char *filename, unsigned char *pbData, int *DataLen)
 {
-    FILE *f = fopen(filename, "wb");
+    FILE *f = open_path(filename, "wb");
     int ok = f && fwrite(pbData, 1, *DataLen, f) == (size_t)*DataLen;
     if (f) fclose(f);
     return ok ? 0 : fail(E_FILE);

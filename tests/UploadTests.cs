@@ -35,11 +35,15 @@ namespace Tests
             return new Vd0Datei().Ident(0x000D0200).Block(1, 4, 8488, Vd0Datei.Be32(1500)).Ende();
         }
 
-        [Fact]
-        public void UploadFromTheDeviceOpensTheFileInVdi()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)] // default: no file chosen, the upload goes to ONLINE beside the program
+        public void UploadFromTheDeviceOpensTheFileInVdi(bool speichern)
         {
             Geraet(Bild());
-            string ziel = Path.Combine(Path.GetTempPath(), "up" + Guid.NewGuid().ToString("N") + ".vd0");
+            string ziel = speichern ? Path.Combine(Path.GetTempPath(), "up" + Guid.NewGuid().ToString("N") + ".vd0")
+                : Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ONLINE");
+            File.Delete(ziel);
             using (VDI vdi = new VDI())
             {
                 vdi.Show();
@@ -52,15 +56,18 @@ namespace Tests
                     if (form == null || form.GetFileExtension() != "vd0" || !VdiTests.Feld<GroupBox>(form, "groupBoxUpload").Enabled)
                         return;
                     t.Stop();
-                    VdiTests.Feld<CheckBox>(form, "checkBoxSpeichern").Checked = true;
-                    VdiTests.Feld<TextBox>(form, "textBoxSpeichern").Text = ziel;
+                    VdiTests.Feld<CheckBox>(form, "checkBoxSpeichern").Checked = speichern;
+                    if (speichern)
+                        VdiTests.Feld<TextBox>(form, "textBoxSpeichern").Text = ziel;
                     VdiTests.Feld<Button>(form, "buttonUpload").PerformClick();
                 };
                 t.Start();
                 VdiTests.Feld<MenuItem>(vdi, "menuItemUpload").PerformClick();
                 Assert.Equal(0, CRC16.CheckCRC16(ziel));
-                Assert.Equal(ziel.Substring(ziel.LastIndexOf("\\") + 1) + "  -  Vardata-Interpreter", vdi.Text);
-                Assert.Equal("Parameter", VdiTests.Feld<TreeView>(vdi, "treeView1").Nodes[0].Nodes[1].Nodes[0].Text);
+                Assert.Equal((speichern ? ziel.Substring(ziel.LastIndexOf("\\") + 1) : "ONLINE") + "  -  Vardata-Interpreter", vdi.Text);
+                TreeView tree = VdiTests.Feld<TreeView>(vdi, "treeView1");
+                tree.SelectedNode = VdiTests.Knoten(tree.Nodes, "Parameter");
+                Assert.Contains("\t8488\t1.5", VdiTests.Inhalt(VdiTests.Feld<TabControl>(vdi, "tabControl1").SelectedTab));
             }
         }
 

@@ -487,7 +487,7 @@ namespace IXSATO.VarData.Interpreter
 			bool bUpload = true;
 			string sMsg;
 			// Stops the half-second probe so it cannot open or close the VarData session while the
-			// upload thread uses it. It is restarted only when the upload is refused below.
+			// upload thread uses it. It is restarted when the upload is refused below or fails (ResultCallback).
 			timerCheckConection.Enabled = false;
 			TestSettings();
 			//  Check, ob inputfile angegeben wurde, oder das Speicheren deaktiviert wurde

@@ -1211,9 +1211,9 @@ namespace IXSATO.VarData.Interpreter
             string xmlMC07BFile   = "SEWMC07B.xml";
 
             applicationPath = System.Windows.Forms.Application.ExecutablePath;
-            // Keeps the path up to and including the last backslash. For example,
-            // "C:\\Tools\\vdi.exe" becomes "C:\\Tools\\", so file names can be appended directly.
-            applicationPath = applicationPath.Substring(0,applicationPath.LastIndexOf("\\")+1);
+            // Keeps the path up to and including the last directory separator (a backslash on Windows).
+            // For example, "C:\\Tools\\vdi.exe" becomes "C:\\Tools\\", so file names can be appended directly.
+            applicationPath = applicationPath.Substring(0,applicationPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
 
             C_sApplicationPath = applicationPath;
             
