@@ -71,6 +71,10 @@ namespace Tests
                 dialoge.Ausfuellen = d => Setze(d, "textBoxInput", unterordner);
                 Feld<ToolStripMenuItem>(f, "miCreateSub").PerformClick();
                 files.SelectedNode = VdiTests.Knoten(files.Nodes, unterordner);
+                dialoge.Ausfuellen = d => Setze(d, "textBoxInput", "weg");
+                Feld<ToolStripMenuItem>(f, "miCreateSub").PerformClick();         // a subfolder, deleted again
+                files.SelectedNode = VdiTests.Knoten(files.Nodes, "weg");
+                Feld<ToolStripMenuItem>(f, "miDeleteItem").PerformClick();
                 ((FileSystemTag2)files.SelectedNode.Tag).AddAddFiles(datei, true);  // what "add file" does with the chosen file
                 Weiter(f);                                                        // Files
                 TreeView reg = Feld<TreeView>(f, "treeViewReg");
@@ -78,6 +82,10 @@ namespace Tests
                 dialoge.Ausfuellen = d => Setze(d, "textBoxInput", schluessel);
                 Feld<ToolStripMenuItem>(f, "miCreateSubKey").PerformClick();
                 reg.SelectedNode = VdiTests.Knoten(reg.Nodes, Path.GetFileName(schluessel));
+                dialoge.Ausfuellen = d => Setze(d, "textBoxInput", "weg");
+                Feld<ToolStripMenuItem>(f, "miCreateSubKey").PerformClick();      // a sub key, deleted again
+                reg.SelectedNode = VdiTests.Knoten(reg.Nodes, "weg");
+                Feld<ToolStripMenuItem>(f, "miDelItem").PerformClick();
                 Feld<CheckBox>(f, "cbRegKeyUninstall").Checked = true;
                 dialoge.Ausfuellen = d => { Setze(d, "textBoxName", "Text"); Setze(d, "textBoxValue", "Hallo"); };
                 Feld<ToolStripMenuItem>(f, "miAddChrStr").PerformClick();
@@ -109,6 +117,8 @@ namespace Tests
             Assert.Equal(0, geladen.LoadAddInData(addIn, false, true, out exc));
             Assert.Equal(AddIn.AddInTyp.TypMovitools, geladen.PData.PTyp);
             Assert.Equal("2", geladen.PData.VersDigit1);
+            Assert.DoesNotContain(geladen.PData.FileDataTags, t => t.AddInPath.Contains("weg"));
+            Assert.DoesNotContain(geladen.PData.RegistryDataTags, t => t.AddInPath.Contains("weg"));
 
             string ziel = Path.Combine(Path.GetTempPath(), unterordner, "inhalt.txt");
             Assert.Equal(0, Starte(addIn, "-s3", "-i"));
@@ -121,6 +131,7 @@ namespace Tests
             }
             Assert.Equal(0, Starte(addIn, "-s3", "-u"));
             Assert.False(File.Exists(ziel));
+            Assert.Null(Registry.CurrentUser.OpenSubKey(schluessel));                 // the emptied key goes too
             Assert.Contains("Finished successfully", File.ReadAllText(geladen.UninstallProtocolFileName));
         }
 

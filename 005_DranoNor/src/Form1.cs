@@ -1513,7 +1513,11 @@ namespace DranoNor
                 // With the growth from above, the bottom anchor shrinks the tab control back. With
                 // the designed 21 px header it keeps its 317 px height at Top -21, and the form
                 // loses only the hidden header strip.
+                // AutoScroll is off while the form shrinks: Mono sizes the scroll area from the tab
+                // control's old bottom, which would keep it and the navigation row where they were.
+                this.AutoScroll = false;
                 this.Height = this.Height - tabControl1.ItemSize.Height;
+                this.AutoScroll = true;
                 // An existing config file means headless creation: the add-in is built and the
                 // form closes from inside Load. settingsPath stays empty, so no settings are
                 // written on closing.
@@ -1759,7 +1763,7 @@ namespace DranoNor
 			// refreshes the list for the parent. Delete is enabled only for sub nodes, so Parent
 			// is never null here.
 			treeViewFiles.SelectedNode = tn.Parent;
-			treeViewFiles.Nodes.Remove(tn);
+			tn.Remove();
 		}
 
 		/// <summary>
@@ -2118,7 +2122,7 @@ namespace DranoNor
 		{
 			TreeNode tn = treeViewReg.SelectedNode;
 			treeViewReg.SelectedNode = tn.Parent;
-			treeViewReg.Nodes.Remove(tn);
+			tn.Remove();
 		}
 
 		private void miAddChrStr_Click(object sender, System.EventArgs e)
@@ -2422,6 +2426,10 @@ namespace DranoNor
 			{
                 ParseAddInData();
 			
+                // The hidden tab control ends above the navigation row again before the window
+                // grows. Mono leaves a hidden control where it was and measures its bottom anchor
+                // from there when the window is made, so it would grow past the row.
+                tabControl1.Height = ClientSize.Height - panelNavigate.Height - tabControl1.Top;
                 // 400 px window minus the hidden header strip.
                 this.Height = 400 - tabControl1.ItemSize.Height;
                 panelNavigate.Visible = true;

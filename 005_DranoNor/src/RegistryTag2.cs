@@ -829,16 +829,18 @@ namespace DranoNor
             toDel.Close();
             if (isEmpty)
             {
-               // The registry path is split like a file path at the last backslash. For example,
+               // The registry path is split at the last backslash. For example,
                // "HKEY_CURRENT_USER\Software\A\B" gives the parent "HKEY_CURRENT_USER\Software\A"
                // and the child "B".
-               RegistryKey delParent = GetRegistryKey(Path.GetDirectoryName(regKey),
+               int last = regKey.LastIndexOf('\\');
+               string parentKey = regKey.Substring(0, Math.Max(last, 0));
+               RegistryKey delParent = GetRegistryKey(parentKey,
                   false, out ex);
                try
                {
                   // DeleteSubKey throws if the key has subkeys. That ends in false and stops the
                   // climb.
-                  delParent.DeleteSubKey(Path.GetFileName(regKey));
+                  delParent.DeleteSubKey(regKey.Substring(last + 1));
                }
                catch (Exception)
                {
@@ -853,7 +855,7 @@ namespace DranoNor
                      // Recursion moves up one level per call and stops at the first key that still
                      // has content. It also stops when the parent path no longer maps to a hive
                      // and GetRegistryKey returns null.
-                     ret = DeleteEmptyRegistryKey(Path.GetDirectoryName(regKey), true);
+                     ret = DeleteEmptyRegistryKey(parentKey, true);
                   }
                }
             }
