@@ -117,8 +117,7 @@ namespace Tests
             Assert.Equal(0, geladen.LoadAddInData(addIn, false, true, out exc));
             Assert.Equal(AddIn.AddInTyp.TypMovitools, geladen.PData.PTyp);
             Assert.Equal("2", geladen.PData.VersDigit1);
-            Assert.DoesNotContain(geladen.PData.FileDataTags, t => t.AddInPath.Contains("weg"));
-            Assert.DoesNotContain(geladen.PData.RegistryDataTags, t => t.AddInPath.Contains("weg"));
+            Assert.DoesNotContain("weg", Inhalt(geladen.PData));                      // deleted items
 
             string ziel = Path.Combine(Path.GetTempPath(), unterordner, "inhalt.txt");
             Assert.Equal(0, Starte(addIn, "-s3", "-i"));
@@ -192,7 +191,8 @@ namespace Tests
             }
             return s;
         }
-            [Theory]
+
+        [Theory]
         [InlineData("-x", 0)]
         [InlineData("-s5", 0)]
         [InlineData("-ux", 0)]
@@ -285,15 +285,23 @@ namespace Tests
         public void LastFoldersAreKeptAndInfoBoxShowsTheAddIn()
         {
             string dir = Ordner();
+            string addIn = Path.Combine(dir, "info.exe");
+            AddIn a = new AddIn();
+            Assert.Equal(0, a.CreateAddIn(Konfiguration(dir, "dninfo", addIn), ""));
             using (Dialoge dialoge = new Dialoge())
             {
                 using (Form1 f = new Form1())
                 {
                     f.Show();
                     Feld<OpenFileDialog>(f, "openFileDialogLoadAddIn").InitialDirectory = dir;
+                    Feld<RadioButton>(f, "radioButtonExist").Checked = true;
+                    Feld<TextBox>(f, "tbProjektName").Text = addIn;
+                    Weiter(f);
+                    string info = null;
+                    dialoge.Ausfuellen = d => info = VdiTests.Inhalt(d);
                     typeof(Form1).GetMethod("labelInfo_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, EventArgs.Empty });
                     Assert.IsType<InfoBox>(dialoge.Formulare[0]);
-                    Assert.Equal("AddIn info", dialoge.Texte[0]);
+                    Assert.Contains("ID:\t" + a.PData.ID, info);
                     f.Close();
                 }
                 using (Form1 f = new Form1())

@@ -60,7 +60,8 @@ namespace Tests
         {
             RundReise(new DisAssemB(), new IposInfoB(), 1023, "H1023");
         }
-            [Fact]
+
+        [Fact]
         public void DisassemblerRejectsUnknownOpcodeAndOutOfRangeOperand()
         {
             DisAssemA dis = new DisAssemA();
@@ -86,6 +87,14 @@ namespace Tests
             dis.Assembler(info, Quelle("        SET   H7  =42         ", "        END"), 1, 1);
             Assert.Equal(5, info.wLenHexProg);
             Assert.Equal(new ushort[] { 0x0030, 7, 42, 0, 0x0010 }, new[] { info.awProg[0], info.awProg[1], info.awProg[2], info.awProg[3], info.awProg[4] });
+
+            // a jump to END: the disassembler labels the last line, the assembler takes it back
+            ushort[] sprung = { 0x0020, 3, 0x0001, 0x0010 };
+            IposAsmProgramm prog = new IposAsmProgramm();
+            dis.DisAssembler(prog, sprung);
+            info = new IposInfoA();
+            dis.Assembler(info, prog, 1, 1);
+            Assert.Equal(sprung, new ArraySegment<ushort>(info.awProg, 0, 4));
 
             Assert.Throws<AssemException>(() => dis.Assembler(new IposInfoA(), Quelle("        SET   H600=42         ", "        END"), 1, 1));
             Assert.Equal(DisAssemNet.RET.ASS_KEINE_MARKE, Fehler(dis, Quelle("        JMP   M9  ", "        END")));

@@ -32,7 +32,7 @@ namespace Tests
 
         static Vd0Datei Bild()
         {
-            return new Vd0Datei().Ident(0x000D0200).Block(1, 4, 8488, Vd0Datei.Be32(1500)).Ende();
+            return new Vd0Datei().Ident(0x000D0200).Block(1, 4, 8100, Vd0Datei.Be32(1500)).Ende();
         }
 
         [Theory]
@@ -65,9 +65,7 @@ namespace Tests
                 VdiTests.Feld<MenuItem>(vdi, "menuItemUpload").PerformClick();
                 Assert.Equal(0, CRC16.CheckCRC16(ziel));
                 Assert.Equal((speichern ? ziel.Substring(ziel.LastIndexOf("\\") + 1) : "ONLINE") + "  -  Vardata-Interpreter", vdi.Text);
-                TreeView tree = VdiTests.Feld<TreeView>(vdi, "treeView1");
-                tree.SelectedNode = VdiTests.Knoten(tree.Nodes, "Parameter");
-                Assert.Contains("\t8488\t1.5", VdiTests.Inhalt(VdiTests.Feld<TabControl>(vdi, "tabControl1").SelectedTab));
+                Assert.Contains("\t8100\t1.5", VdiTests.Seite(vdi, "Parameter"));
             }
         }
 

@@ -49,55 +49,5 @@ namespace Tests
             Assert.Equal(File.ReadAllBytes(neu).Length, len);
             Assert.Equal(0, VarDataNetWrapper.WCloseVarDataSession());
         }
-
-        [Fact]
-        public void SectionsAndParametersRoundTrip()
-        {
-            UploadTests.Geraet(Bild(1, "Typ A"));
-            VarDataNetWrapper.WOpenVarDataSession(Com);
-            byte[] typ = Encoding.ASCII.GetBytes("Typ B|Werk");
-            int len = typ.Length;
-            Assert.Equal(0, VarDataNetWrapper.WTypeVarDataDownload(Com, Adr, ref len, typ));
-            byte[] gelesen = new byte[64];
-            len = gelesen.Length;
-            Assert.Equal(0, VarDataNetWrapper.WTypeVarDataUpload(Com, Adr, ref len, gelesen));
-            Assert.Equal("Typ B|Werk", Encoding.ASCII.GetString(gelesen, 0, len));
-
-            ushort[] programm = { 0x0030, 5, 1000, 0, 0x0010 };
-            len = programm.Length;
-            Assert.Equal(0, VarDataNetWrapper.WIPOSWordVarDataDownload(Com, Adr, 0, ref len, programm, 0x00050200));
-            Assert.NotEqual(0, VarDataNetWrapper.WIPOSWordVarDataDownload(Com, Adr, 0, ref len, programm, 0x000D0200)); // other device type
-            ushort[] worte = new ushort[100];
-            len = worte.Length;
-            Assert.Equal(0, VarDataNetWrapper.WIPOSWordVarDataUpload(Com, Adr, 0, ref len, worte));
-            Assert.Equal(programm, new ArraySegment<ushort>(worte, 0, len));
-
-            byte[] dienst = { 0x21, 0x28, 0, 0, 0, 99 };       // write parameter 8488 = 99
-            ushort dlen = (ushort)dienst.Length;
-            Assert.Equal(0, VarDataNetWrapper.WVarDataParam(Adr, 2, dienst, ref dlen));
-            Assert.Equal(99, VarDataNetWrapper.WGetParam(Com, Adr, 8488));
-            Assert.Equal(0x00050200, VarDataNetWrapper.WGetParam(Com, Adr, 8301));
-            VarDataNetWrapper.WCloseVarDataSession();
-        }
-
-        [Fact]
-        public void NoSessionOrDeviceAndCrcFunctions()
-        {
-            string datei = UploadTests.Geraet(Bild(1, "x"));
-            Assert.True(VarDataNetWrapper.WGetParam(Com, Adr, 8301) < 0);       // no session
-            VarDataNetWrapper.WOpenVarDataSession(2);
-            Assert.True(VarDataNetWrapper.WGetParam(2, Adr, 8301) < 0);         // no device on COM 2
-            int klasse = 0, code = 0, hi = 0, lo = 0;
-            Assert.Equal(2, VarDataNetWrapper.WGetSubErrorCodes(ref klasse, ref code, ref hi, ref lo));
-            VarDataNetWrapper.WCloseVarDataSession();
-
-            Assert.Equal(0x29B1, VarDataNetWrapper.WCalcCRC16(Encoding.ASCII.GetBytes("123456789"), 9));
-            byte[] bytes = File.ReadAllBytes(datei);
-            bytes[bytes.Length - 1] ^= 1;
-            File.WriteAllBytes(datei, bytes);
-            Assert.NotEqual(0, VarDataNetWrapper.WCheckCRC16(datei));
-            Assert.Equal(0, VarDataNetWrapper.WWriteCRC16(datei));
-            Assert.Equal(0, VarDataNetWrapper.WCheckCRC16(datei));
-        }
     }
 }

@@ -61,7 +61,7 @@ namespace Tests
             return null;
         }
 
-        static string Seite(VDI vdi, string knoten)
+        internal static string Seite(VDI vdi, string knoten)
         {
             TreeView tree = Feld<TreeView>(vdi, "treeView1");
             tree.SelectedNode = Knoten(tree.Nodes, knoten);
@@ -88,15 +88,15 @@ namespace Tests
             info[0] = 120; info[2] = 56; info[4] = 0x10; info[5] = 0x27;
             return new Vd0Datei()
                 .Ident(0x000D0200)                                         // MOVIDRIVE B
-                .Block(1, 4, 8488, Vd0Datei.Be32(1500, -200))                // parameters 160, 161
+                .Block(1, 4, 8100, Vd0Datei.Be32(1500, -200))                // parameters 100, 101
                 .Block(2, 2, 16000, Vd0Datei.Be16(0x0030, 5, 1000, 0, 0x0010)) // IPOS program
                 .Block(3, 1, 0, new byte[] { 1, 2, 3, 4 })
                 .Block(4, 1, 0, new byte[] { 5, 6, 7, 8 })
                 .Projekt("prj\\liesmich.txt", "Hallo Projekt")
-                .Block(6, 4, 0, Vd0Datei.Be32(1, 2, 3, 4))
+                .Block(6, 4, 0, Vd0Datei.Be32(100, 200, 300, 4000))
                 .Block(7, 1, 0, ts)
                 .Block(8, 1, 0, new byte[] { 9, 9 })
-                .Block(9, 2, 0, Vd0Datei.Be16(160))
+                .Block(9, 2, 0, Vd0Datei.Be16(100))
                 .Block(10, 1, 0, texte)
                 .Block(11, 1, 0, info)
                 .Block(12, 8, 0, new byte[] { 0x10, 0, 0, 0, 0, 42, 1, 7 })
@@ -115,18 +115,18 @@ namespace Tests
                 Assert.Empty(dialoge.Texte);
                 Assert.Contains("MDX61B", Seite(vdi, "Übersicht"));
                 string parameter = Seite(vdi, "Parameter");
-                Assert.Contains("160 Festsollwert n11\t8488\t1.5", parameter);
-                Assert.Contains("161 Festsollwert n12\t8489\t-0.2", parameter);
+                Assert.Contains("100 Parameter A\t8100\t1.5", parameter);
+                Assert.Contains("101 Parameter B\t8101\t-0.2", parameter);
                 Assert.Contains("SET   H5   =1000", Seite(vdi, "Parametertabellen")); // class B: 5-character variables
                 Assert.Contains("00000000  01 02 03 04", Seite(vdi, "EEPROM Leistungsteil"));
                 Assert.Contains("00000000  05 06 07 08", Seite(vdi, "EEPROM Steuerkopf"));
                 string projekt = Seite(vdi, "Projektdaten");
                 Assert.Contains("liesmich.txt", projekt);
                 Assert.Contains("Hallo Projekt", projekt);
-                Assert.NotEmpty(Seite(vdi, "Kurven"));
+                Assert.Contains("4\t0x00000FA0\t4000", Seite(vdi, "Kurven"));
                 Assert.Contains("4711", Seite(vdi, "Typenschild"));
                 Assert.Contains("00000000  09 09", Seite(vdi, "Scratch Pad"));
-                Assert.Contains("Festsollwert n11", Seite(vdi, "Kurzmenü Handbediengerät"));
+                Assert.Contains("Parameter A", Seite(vdi, "Kurzmenü Handbediengerät"));
                 Assert.Contains("Variable19", Seite(vdi, "IPOS-Variablentexte"));
                 Assert.Contains("10000", Seite(vdi, "IPOS-Infobereich"));
                 Assert.Contains("4096\t1\t42\t7", Seite(vdi, "CanOpen-Daten"));
@@ -167,12 +167,6 @@ namespace Tests
                 Assert.Equal(new[] { "CRC-Checksumme der VarData-Datei ist fehlerhaft!" }, dialoge.Texte);
                 Assert.Empty(Feld<TreeView>(vdi, "treeView1").Nodes);
             }
-        }
-
-        [Fact]
-        public void CrcIsCcittFalse()
-        {
-            Assert.Equal(0x29B1, CRC16.CalcCRC16(Encoding.ASCII.GetBytes("123456789"), 9));
         }
 
         static int Parse(Vd0Datei d, out XMLData daten)

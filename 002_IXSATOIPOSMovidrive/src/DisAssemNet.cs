@@ -351,6 +351,9 @@ namespace IXSATO.IPOS.Movidrive
 					}
 				}
 			}			
+			// The last line is not coded, but a label on it marks the end address.
+			if (zeile < prog.Count && prog[zeile].Text[2] == 'M')
+				pIpos.asHex2Mark[wAddrAkt] = Convert.ToInt16(prog[zeile].Text.Substring(3, 3));
 			// The line index after the last coded line is stored at the end address as well.
 			pIpos.awHex2Src[wAddrAkt] = (ushort) zeile;
 			bool fEndOccur = false;

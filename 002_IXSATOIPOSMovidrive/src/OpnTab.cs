@@ -568,16 +568,16 @@ namespace IXSATO.IPOS.Movidrive
         }
 
         /// <summary>
-        /// Interpretiert den Formattext Tab[ind].szFormat für die Programmzeile bei wAddr.
-        /// Der Formattext ist Klartext mit Operanden der Form %FSpos[:block],min,max%:
-        /// F = Darstellung (H Variable, T Textwert, P Position, K Konstante, X Hex-Konstante,
-        /// M Marke, C Kommentar, I Eingänge 16 Bit, E Eingänge 8 Bit), S = Speicher (B, W, L),
-        /// pos = Byteposition im Befehl, block = erste Textnummer (nur T), min/max = Wertebereich.
-        /// Der Befehlstext beginnt hinter dem Markenfeld szMarke.
-        /// IT_DECOD schreibt den Text nach line, IT_ENCOD liest line und schreibt die Befehlsworte,
-        /// IT_NEW baut eine leere Eingabemaske mit pIpos.EditInf, IT_DECOD_C eine Kommentarzeile.
+        /// Interprets the format text Tab[ind].szFormat for the program line at wAddr.
+        /// The format text is plain text with operands of the form %FSpos[:block],min,max%:
+        /// F = display form (H variable, T text value, P position, K constant, X hex constant,
+        /// M label, C comment, I inputs 16 bit, E inputs 8 bit), S = size (B, W, L),
+        /// pos = byte position in the instruction, block = first text number (T only),
+        /// min/max = value range. The instruction text starts after the label field szMarke.
+        /// IT_DECOD writes the text to line, IT_ENCOD reads line and writes the program words,
+        /// IT_NEW builds a blank edit mask with pIpos.EditInf, IT_DECOD_C a comment line.
         /// </summary>
-        /// <returns>false bei ungültigem Operanden, Formattext oder Quelltext</returns>
+        /// <returns>false for an invalid operand, format text or source text</returns>
         public bool FormatInterpreter(IposInfo pIpos, short ind, ushort wAddr, ref string line, ref short len, FITYP typ)
         {
             OpnEintrag eintrag = this.Tab[ind];
@@ -597,11 +597,6 @@ namespace IXSATO.IPOS.Movidrive
             else if (typ == FITYP.IT_ENCOD)
             {
                 line = line.PadRight(0x30);
-                if (wAddr + eintrag.bWLen > pIpos.awProg.Length)
-                {
-                    pIpos.bErrorNr = RET.ASS_PROG_GT;
-                    return false;
-                }
                 for (int word = 0; word < eintrag.bWLen; word++)
                 {
                     pIpos.awProg[wAddr + word] = 0;
@@ -666,7 +661,7 @@ namespace IXSATO.IPOS.Movidrive
                             zustand = ZUSTAND.Z_OPDPOS;
                             break;
                         default:
-                            // Zahlenfelder: Byteposition [:Block], Minimum, Maximum
+                            // Number fields: byte position [:block], minimum, maximum
                             if (zeichen != ',' && zeichen != ':' && zeichen != '%')
                             {
                                 zahl += zeichen;
@@ -702,7 +697,7 @@ namespace IXSATO.IPOS.Movidrive
             }
             catch (Exception)
             {
-                // Unlesbarer Formattext oder Quelltext
+                // Unreadable format text or source text
                 pIpos.bErrorNr = RET.ASS_FORMAT_ILL;
                 return false;
             }
@@ -715,8 +710,8 @@ namespace IXSATO.IPOS.Movidrive
         }
 
         /// <summary>
-        /// Ein Operand des Formattextes: darstellen (Wert aus den Befehlsworten), als Maske
-        /// anlegen oder aus dem Quelltext in die Befehlsworte lesen.
+        /// One operand of the format text: displays it (value from the program words), builds
+        /// its mask or reads it from the source text into the program words.
         /// </summary>
         private bool OperandBearbeiten(IposInfo pIpos, Opd opd, ushort wAddr, ref string line, ref short psInd, FITYP typ)
         {
@@ -736,7 +731,7 @@ namespace IXSATO.IPOS.Movidrive
                 {
                     return false;
                 }
-                // Position und Hex-Konstante stehen mit Vorzeichen/Einheit bzw. " hex" im Text.
+                // Positions stand in the text with sign and unit, hex constants with " hex".
                 if (opd.Darstell == Opd.OPDFORM.D_POSI)
                 {
                     psInd = (short)(start + 1 + 0x10 + 5);
@@ -748,7 +743,7 @@ namespace IXSATO.IPOS.Movidrive
                 return true;
             }
 
-            // Wert aus den Befehlsworten lesen, Worte mit dem niederwertigen Byte zuerst
+            // Reads the value from the program words, each word low byte first
             int wordOffset = wAddr + opd.bBytePosInHex / 2;
             int byteOffset = opd.bBytePosInHex % 2;
             byte[] bytes = new byte[6];
@@ -772,7 +767,7 @@ namespace IXSATO.IPOS.Movidrive
             }
             if (opd.Darstell == Opd.OPDFORM.D_MARKE)
             {
-                // Sprungweite relativ zum Befehl; das Ziel bekommt eine Markennummer.
+                // Jump distance relative to the instruction; the target gets a label number.
                 int ziel = wAddr + opd.lWert;
                 if (opd.lWert < opd.lMin || opd.lWert > opd.lMax || ziel < 0 || ziel >= pIpos.asHex2Mark.Length)
                 {

@@ -1513,8 +1513,7 @@ namespace DranoNor
                 // With the growth from above, the bottom anchor shrinks the tab control back. With
                 // the designed 21 px header it keeps its 317 px height at Top -21, and the form
                 // loses only the hidden header strip.
-                // AutoScroll is off while the form shrinks: Mono sizes the scroll area from the tab
-                // control's old bottom, which would keep it and the navigation row where they were.
+                // Off while shrinking: Mono would size the scroll area from the old layout.
                 this.AutoScroll = false;
                 this.Height = this.Height - tabControl1.ItemSize.Height;
                 this.AutoScroll = true;
@@ -2426,9 +2425,7 @@ namespace DranoNor
 			{
                 ParseAddInData();
 			
-                // The hidden tab control ends above the navigation row again before the window
-                // grows. Mono leaves a hidden control where it was and measures its bottom anchor
-                // from there when the window is made, so it would grow past the row.
+                // Mono does not anchor the hidden tab control, so it is fitted above the row here.
                 tabControl1.Height = ClientSize.Height - panelNavigate.Height - tabControl1.Top;
                 // 400 px window minus the hidden header strip.
                 this.Height = 400 - tabControl1.ItemSize.Height;

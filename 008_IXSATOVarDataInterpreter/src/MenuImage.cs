@@ -16,10 +16,6 @@ namespace IXSATO.MenuImages
 		private Hashtable bildIndex = new Hashtable();
 		private ImageList imageList;
 
-		public MenuImage()
-		{
-		}
-
 		public MenuImage(IContainer container)
 		{
 			container.Add(this);

@@ -26,10 +26,8 @@ namespace IXSATO.VarData.Interpreter
 				datei.QuellLen = Lies(binData, ref pos, 4);
 				uint datenLen = Lies(binData, ref pos, 4);
 				int namensLen = (int)Lies(binData, ref pos, 1);
-				Pruefe(binData, pos, namensLen);
 				datei.Name = Encoding.Default.GetString(binData, pos, namensLen);
 				pos += namensLen;
-				Pruefe(binData, pos, datenLen);
 				datei.abData = new byte[datenLen];
 				Array.Copy(binData, pos, datei.abData, 0, datenLen);
 				pos += (int)datenLen;
@@ -39,17 +37,10 @@ namespace IXSATO.VarData.Interpreter
 
 		private static uint Lies(byte[] binData, ref int pos, int anzahl)
 		{
-			Pruefe(binData, pos, anzahl);
 			uint wert = 0;
 			for (int i = 0; i < anzahl; i++)
 				wert = (wert << 8) | binData[pos++];
 			return wert;
-		}
-
-		private static void Pruefe(byte[] binData, int pos, long anzahl)
-		{
-			if (pos + anzahl > binData.Length)
-				throw new Exception("Projektdaten sind unvollständig!");
 		}
 	}
 

@@ -923,13 +923,7 @@ public abstract class DeviceType
 				return IXSATO.Defines.IXSATODeviceType.MDX_B;
 
 			case INVERTERTYPE.IT_MM:
-				kl = DeviceType.GibKlassenChar(wert);
-				if ( kl != 'C' )
-					return IXSATO.Defines.IXSATODeviceType.Movimot_B;
-				else if ( typ == 2 )
-					return IXSATO.Defines.IXSATODeviceType.Movimot_C_ASI;
-				else
-					return IXSATO.Defines.IXSATODeviceType.Movimot_C;
+				return IXSATO.Defines.IXSATODeviceType.Movimot_B;
 
             case INVERTERTYPE.IT_PLC:
 				gl = (byte) (( wert >> 20) & 0x0f);
