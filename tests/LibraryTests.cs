@@ -87,6 +87,10 @@ namespace Tests
             Assert.False(MdxUtilsNet.CheckCRC16(datei));
             File.WriteAllText(datei, kopf);
             Assert.False(MdxUtilsNet.CheckCRC16(datei));
+            // a file another program has open for reading only is checked too
+            File.WriteAllText(datei, kopf + "[CRC" + passend.ToString("X4") + "]\r\n");
+            using (new FileStream(datei, FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.True(MdxUtilsNet.CheckCRC16(datei));
         }
 
         [Fact]
@@ -119,6 +123,9 @@ namespace Tests
             Assert.Equal("P", q.Name);
             Assert.Equal(new IXSATODevice("S1", "Achse", IXSATODeviceType.MDX_B, 1, 2), q.Devices[0]);
             Assert.Equal("Netz", q.GetActiveNetworkView().Name);
+            // null or another type is not equal, as lists and tables ask
+            Assert.False(q.Devices[0].Equals(null));
+            Assert.False(new IXSATODeviceID(IXSATODeviceIDType.Signature, "S1").Equals("S1"));
 
             // every device type has its image, Unknown and Inapplicable included
             IXSATOTreeView tree = new IXSATOTreeView("T");
@@ -136,6 +143,7 @@ namespace Tests
             tree.UpdateNodeTexts(true, true);
             Assert.Equal(Enum.GetValues(typeof(IXSATODeviceType)).Length, nodes.Length);
             Assert.Equal("7: " + nodes[0].Device.Signature + " (no access)", nodes[0].Text);
+            Assert.False(new System.Collections.Generic.List<object> { nodes[0].RoutingInfo }.Contains("7"));
         }
     }
 }

@@ -80,8 +80,8 @@ EndGlobal
             try
             {
                 File.WriteAllText(Path.Combine(dir, "Lib", "Lib.csproj"), CsProj);
-                // App references Lib as a project
-                File.WriteAllText(Path.Combine(dir, "App", "App.csproj"), CsProj.Replace("AssemblyName=\"Lib\" OutputType=\"Library\"", "AssemblyName=\"App\" OutputType=\"WinExe\"")
+                // App, a console program, references Lib as a project
+                File.WriteAllText(Path.Combine(dir, "App", "App.csproj"), CsProj.Replace("AssemblyName=\"Lib\" OutputType=\"Library\"", "AssemblyName=\"App\" OutputType=\"Exe\"")
                     .Replace("<Reference Name=\"System\" AssemblyName=\"System\" />", "<Reference Name=\"Lib\" Project=\"{11111111-1111-1111-1111-111111111111}\" />"));
                 File.WriteAllText(Path.Combine(dir, "Setup", "Setup.vdproj"), VdProj);
                 string sln = Path.Combine(dir, "All.sln");

@@ -111,10 +111,10 @@ namespace IXSATO.Defines
 		//******************** Object Methods
 		public override bool Equals(object obj)
 		{			    
-			// Null or another type throws rather than returning false.
+			// Null or another type is not equal.
 			if (obj == null || this.GetType() != obj.GetType())
 			{
-				throw new System.ArgumentException("IXSATODevice.Equals(): Wrong Argument Type");
+				return false;
 			}
 			IXSATODevice aIXSATODevice = (IXSATODevice)obj;
 

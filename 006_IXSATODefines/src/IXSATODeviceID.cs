@@ -25,11 +25,10 @@ namespace IXSATO.Defines
 		//********************* Methods *******************************
 		public override bool Equals(object obj)
 		{
-			// Null or a different runtime type throws instead of returning false, so these IDs
-			// must not be mixed with other keys in one collection.
+			// Null or a different runtime type is not equal.
 			if (obj == null || this.GetType() != obj.GetType())
 			{
-				throw new System.ArgumentException("IXSATODeviceID.Equals(): Wrong Argument Type");
+				return false;
 			}
 			return this.ToString() == obj.ToString();
 		}

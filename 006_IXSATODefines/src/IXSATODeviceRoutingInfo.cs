@@ -52,12 +52,12 @@ namespace IXSATO.Defines
 
 		/// <summary>
 		/// Two infos are equal when their ToString texts match, so Equals and GetHashCode stay
-		/// consistent; a null or other-typed argument throws instead of returning false.
+		/// consistent; a null or other-typed argument is not equal.
 		/// </summary>
 		public override bool Equals(object obj) 
 		{
 			if(obj == null || this.GetType() != obj.GetType())
-				throw new ArgumentException("IXSATODeviceRoutingInfo.Equals(): Wrong Argument Type");
+				return false;
 			return this.ToString() == obj.ToString();
 		}
 		public override int GetHashCode()

@@ -150,7 +150,7 @@ namespace IXSATO.Movidrive.Utilities
 
             try
             {
-                fs = new FileStream(filename, FileMode.Open);
+                fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
                 byte[] data = new byte[fs.Length];
                 fs.Read(data, 0, (int)fs.Length);
                

@@ -219,7 +219,8 @@ namespace IXSATO.Utilities
         public enum OutputTyp
         {
             WinExe,
-            Library
+            Library,
+            Exe
         };
 
         [XmlAttribute]
@@ -263,8 +264,7 @@ namespace IXSATO.Utilities
         {
             get
             {
-                // Output types other than the two enum values give an empty extension.
-                if (OutputType == OutputTyp.WinExe)
+                if (OutputType == OutputTyp.WinExe || OutputType == OutputTyp.Exe)
                     return ".exe";
                 if (OutputType == OutputTyp.Library)
                     return ".dll";
