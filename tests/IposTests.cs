@@ -101,6 +101,27 @@ namespace Tests
             Assert.Equal(DisAssemNet.RET.ASS_FORMAT_ILL, Fehler(dis, Quelle("        SET   H7  +42         ", "        END")));
         }
 
+        [Fact]
+        public void EditMaskIsReadBackAndBitFieldsTakeOnlyZeroAndOne()
+        {
+            // a hex field of at most 0x7fff (a 4-digit mask) with a constant after it
+            IposInfoA info = new IposInfoA();
+            info.pOpnTab.Tab = new[] { new OpnEintrag(0x61, 0xff, 3, 1, 1, "XX    %XW2,0,32767% =%KW4,0,999%") };
+            string zeile = null;
+            short len = 0;
+            Assert.True(info.pOpnTab.FormatInterpreter(info, 0, 0, ref zeile, ref len, OpnTab.FITYP.IT_NEW));
+            Assert.Equal("        XX    ____ hex =___", zeile.TrimEnd());
+            zeile = zeile.Replace("____", "12AB").Replace("___", "042");
+            Assert.True(info.pOpnTab.FormatInterpreter(info, 0, 0, ref zeile, ref len, OpnTab.FITYP.IT_ENCOD));
+            Assert.Equal(new ushort[] { 0x0061, 0x12AB, 42 }, new ArraySegment<ushort>(info.awProg, 0, 3));
+
+            DisAssemA dis = new DisAssemA();
+            IposAsmProgramm prog = new IposAsmProgramm();
+            dis.DisAssembler(prog, Programm(500));
+            prog[7].Text = prog[7].Text.Replace("I1000000000000001", "I1000000000000002");
+            Assert.Equal(DisAssemNet.RET.ASS_FORMAT_ILL, Fehler(dis, prog));
+        }
+
         static DisAssemNet.RET Fehler(DisAssemNet dis, IposAsmProgramm prog)
         {
             IposInfoA info = new IposInfoA();

@@ -200,6 +200,7 @@ namespace IXSATO.IPOS.Movidrive
                         if ((textLen = (short)((0x2c - psInd) - 1)) <= 0)
                         {
                             text = "";
+                            textLen = 0;
                         }
                         else
                         {
@@ -375,9 +376,9 @@ namespace IXSATO.IPOS.Movidrive
                         for (index = 0x0; index < 0x10; index++)
                         {
                             bits = (ushort)(bits << 1);
-                            // Convert.ToUInt16 accepts any digit, so a digit above 1 sets extra
-                            // low bits instead of failing.
-                            bits = (ushort)(bits | Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1)));
+                            // Only 0 and 1 parse in base 2; any other character throws, and
+                            // FormatInterpreter reports the line as ASS_FORMAT_ILL.
+                            bits = (ushort)(bits | Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1), 2));
                         }
                         textLen = 0x11;
                         pOpd.lWert = (int)bits;
@@ -389,7 +390,7 @@ namespace IXSATO.IPOS.Movidrive
                         for (index = 0x0; index < 8; index++)
                         {
                             bits = (ushort)(bits << 1);
-                            bits = (ushort)(bits | Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1)));
+                            bits = (ushort)(bits | Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1), 2));
                         }
                         textLen = 9;
                         pOpd.lWert = (int)bits;
@@ -454,8 +455,9 @@ namespace IXSATO.IPOS.Movidrive
                         try
                         {
                             text = psz.Substring(psInd, 8);
-                            char[] chArray = new char[0];
-                            text = text.TrimEnd(chArray);
+                            // The mask may be only 4 digits wide, so the digits end at the first
+                            // blank, before " hex".
+                            text = text.Split(' ')[0];
                             pOpd.lWert = Convert.ToInt32(text, 0x10);
                         }
                         catch (Exception)
@@ -584,7 +586,7 @@ namespace IXSATO.IPOS.Movidrive
             len = eintrag.bWLen;
             if (typ == FITYP.IT_DECOD_C)
             {
-                this.FormatKommentar(pIpos, line);
+                this.FormatKommentar(pIpos, ref line);
                 return true;
             }
             short psInd = (short)(this.szMarke.Length + 1);
@@ -738,7 +740,7 @@ namespace IXSATO.IPOS.Movidrive
                 }
                 else if (opd.Darstell == Opd.OPDFORM.D_HEXKONST)
                 {
-                    psInd = (short)(start + TEXTLEN_HEXKONST + 4);
+                    psInd = (short)(line.IndexOf(" hex", start) + 4);
                 }
                 return true;
             }
@@ -790,10 +792,10 @@ namespace IXSATO.IPOS.Movidrive
         }
 
         /// <summary>
-        /// Replaces the edit info with a single comment field. pszBefZeile is passed by value, so
-        /// the built line does not reach the caller.
+        /// Replaces the edit info with a single comment field and returns the comment line in
+        /// pszBefZeile.
         /// </summary>
-        private void FormatKommentar(IposInfo pIpos, string pszBefZeile)
+        private void FormatKommentar(IposInfo pIpos, ref string pszBefZeile)
         {
             pIpos.EditInf.Clear();
             EditOpd editOpd = new EditOpd(Opd.OPDFORM.D_COMMENT, 0x2a, 0x2);
