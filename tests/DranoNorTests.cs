@@ -66,6 +66,9 @@ namespace Tests
                 Feld<TextBox>(f, "tbVers1").Text = "2";
                 Feld<TextBox>(f, "tbKomm").Text = "Test-AddIn";
                 Weiter(f);                                                        // General
+                // the file list's menu before a folder is chosen
+                Feld<ContextMenuStrip>(f, "cmsFileSetup2").Show(Feld<ListView>(f, "listViewFiles"), System.Drawing.Point.Empty);
+                Feld<ContextMenuStrip>(f, "cmsFileSetup2").Close();
                 TreeView files = Feld<TreeView>(f, "treeViewFiles");
                 files.SelectedNode = VdiTests.Knoten(files.Nodes, "<Temp>");
                 dialoge.Ausfuellen = d => Setze(d, "textBoxInput", unterordner);
@@ -310,6 +313,24 @@ namespace Tests
                     Assert.Equal(dir, Feld<OpenFileDialog>(f, "openFileDialogLoadAddIn").InitialDirectory);
                 }
             }
+            // a bare file name: no folder to create, no crash
+            Assert.False(DranoNor.Settings.SaveSettings("ohne_ordner.xml", new DranoNor.Settings()));
+            Assert.False(Tools.SetFileContent("ohne_ordner.txt", "x"));
+        }
+
+        [Fact]
+        public void GuidIsReadInADomainOfItsOwn()
+        {
+            string dir = Ordner();
+            System.Reflection.Emit.AssemblyBuilder ab = AppDomain.CurrentDomain.DefineDynamicAssembly(
+                new AssemblyName("mitguid"), System.Reflection.Emit.AssemblyBuilderAccess.Save, dir);
+            ab.SetCustomAttribute(new System.Reflection.Emit.CustomAttributeBuilder(
+                typeof(System.Runtime.InteropServices.GuidAttribute).GetConstructor(new[] { typeof(string) }), new object[] { "0a1b2c3d-4e5f-4061-8273-94a5b6c7d8e9" }));
+            ab.DefineDynamicModule("mitguid.dll", "mitguid.dll");
+            ab.Save("mitguid.dll");
+            string datei = Path.Combine(dir, "mitguid.dll");
+            Assert.Equal("0a1b2c3d-4e5f-4061-8273-94a5b6c7d8e9", new GuidHelper().GetGuid(datei));
+            Assert.DoesNotContain(AppDomain.CurrentDomain.ReflectionOnlyGetAssemblies(), a => a.GetName().Name == "mitguid");
         }
     }
 }

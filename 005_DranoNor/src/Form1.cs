@@ -2549,6 +2549,12 @@ namespace DranoNor
                     // Attaches the folder node that matches the chosen type before the Files page
                     // is shown.
                     UpdateTreeViewFiles();
+                    // The Files page handlers cast treeViewFiles.SelectedNode.Tag, so a node must
+                    // be selected before that page opens.
+                    if (treeViewFiles.SelectedNode == null)
+                    {
+                        treeViewFiles.SelectedNode = treeViewFiles.Nodes[0];
+                    }
                     success = true;
                     break;
                 //

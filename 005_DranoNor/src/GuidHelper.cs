@@ -11,10 +11,10 @@ namespace DranoNor
 {
 	/// <summary>
 	/// Reads an assembly's GUID inside a separate, shadow-copied AppDomain that is unloaded
-	/// afterwards.
+	/// afterwards. The helper is serialized into that domain, so the assembly is loaded there.
 	/// </summary>
 	[Serializable]
-	public class GuidHelper : System.MarshalByRefObject
+	public class GuidHelper
 	{
 		private string AssemblyFileName;
 		private string AssemblyGuid;
@@ -43,10 +43,11 @@ namespace DranoNor
 			ad.ApplicationBase = Application.StartupPath;
 			ad.ShadowCopyFiles = bool.TrueString;
 			// A new domain is created and unloaded for every call. The result comes back through
-			// the AssemblyGuid field.
+			// the domain's data.
 			domain = AppDomain.CreateDomain(ad.ApplicationName, null, ad);
 			this.AssemblyFileName = fileName.ToString();
 			domain.DoCallBack(new CrossAppDomainDelegate(this.GetAssemblyGuid));
+			AssemblyGuid = (string)domain.GetData("AssemblyGuid");
 			AppDomain.Unload(domain);
 			domain = null;
 		}
@@ -66,6 +67,7 @@ namespace DranoNor
 					AssemblyGuid = "";
 				}
 			}
+			AppDomain.CurrentDomain.SetData("AssemblyGuid", AssemblyGuid);
 		}
 		/// <summary>
 		/// CustomAttributeData is used because attributes of a reflection-only assembly cannot be

@@ -367,17 +367,18 @@ namespace DranoNor
                     AddInFile aF = ListAddFiles[i];
                     if (!aF.FileLoaded)
                     {
-                        fS = File.OpenRead(aF.FullFileName);
-                        length = fS.Length;
-                        aF.FileData = new byte[length];
-                        for (int j = 0; j < length; j++)
+                        using (fS = File.OpenRead(aF.FullFileName))
                         {
-                            // ReadByte returns -1 at the end of the stream; a file that shrinks
-                            // while being read would store 0xFF bytes.
-                            dataRead = fS.ReadByte();
-                            aF.FileData[j] = (byte)dataRead;
+                            length = fS.Length;
+                            aF.FileData = new byte[length];
+                            for (int j = 0; j < length; j++)
+                            {
+                                // ReadByte returns -1 at the end of the stream; a file that shrinks
+                                // while being read would store 0xFF bytes.
+                                dataRead = fS.ReadByte();
+                                aF.FileData[j] = (byte)dataRead;
+                            }
                         }
-                        fS.Close();
                         
                         aF.CreationTime     = File.GetCreationTime(aF.FullFileName);
                         aF.LastWriteTime    = File.GetLastWriteTime(aF.FullFileName);
@@ -431,13 +432,14 @@ namespace DranoNor
                         break;
                     }
                     Directory.CreateDirectory(specFolder);
-                    fS = File.Open(finalFileName, FileMode.Create, FileAccess.ReadWrite);
-                    for (int j = 0; j < aF.FileData.Length; j++)
+                    using (fS = File.Open(finalFileName, FileMode.Create, FileAccess.ReadWrite))
                     {
-                        fS.WriteByte(aF.FileData[j]);
+                        for (int j = 0; j < aF.FileData.Length; j++)
+                        {
+                            fS.WriteByte(aF.FileData[j]);
+                        }
+                        fS.Flush();
                     }
-                    fS.Flush();
-                    fS.Close();
                     // check additional fileparameters
                     if ((aF.CreationTime > DateTime.MinValue) && (aF.CreationTime < DateTime.MaxValue))
                     {

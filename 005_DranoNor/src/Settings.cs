@@ -38,10 +38,11 @@ namespace DranoNor
 			{
 				try
 				{
-					FileStream ff = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-                    XmlSerializer xs = new XmlSerializer(typeof(Settings));
-					sett = (Settings)xs.Deserialize(ff);
-					ff.Close(); ff = null;
+					using (FileStream ff = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+					{
+						XmlSerializer xs = new XmlSerializer(typeof(Settings));
+						sett = (Settings)xs.Deserialize(ff);
+					}
 				}
 				catch
 				{
@@ -56,31 +57,33 @@ namespace DranoNor
 		}
 
 		/// <summary>
-		/// Creates the target folder if it is missing. A failed write returns false instead of
-		/// throwing.
+		/// Creates the target folder if it is missing. A folder that cannot be created or a failed
+		/// write returns false instead of throwing.
 		/// </summary>
 		public static bool SaveSettings(string fileName, Settings sett)
 		{
 			bool functionReturnValue = true;
-			if (!Directory.Exists(Path.GetDirectoryName(fileName)))
-			{
-				Directory.CreateDirectory(Path.GetDirectoryName(fileName));
-			}
 			try
 			{
-				XmlTextWriter tw = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
-				tw.Formatting = Formatting.Indented;
-				// Empty qualified names stop the serializer from writing the xsi and xsd namespace
-				// declarations on the root element.
-				XmlQualifiedName[] ns = {
-					XmlQualifiedName.Empty,
-					XmlQualifiedName.Empty
-				};
-				XmlSerializerNamespaces xn = new XmlSerializerNamespaces(ns);
+				if (!Directory.Exists(Path.GetDirectoryName(fileName)))
+				{
+					Directory.CreateDirectory(Path.GetDirectoryName(fileName));
+				}
+				using (XmlTextWriter tw = new XmlTextWriter(fileName, System.Text.Encoding.UTF8))
+				{
+					tw.Formatting = Formatting.Indented;
+					// Empty qualified names stop the serializer from writing the xsi and xsd namespace
+					// declarations on the root element.
+					XmlQualifiedName[] ns = {
+						XmlQualifiedName.Empty,
+						XmlQualifiedName.Empty
+					};
+					XmlSerializerNamespaces xn = new XmlSerializerNamespaces(ns);
 
-				XmlSerializer xs = new XmlSerializer(typeof(Settings));
-				xs.Serialize(tw, sett, xn);
-				tw.Flush(); tw.Close();
+					XmlSerializer xs = new XmlSerializer(typeof(Settings));
+					xs.Serialize(tw, sett, xn);
+					tw.Flush();
+				}
 			}
 			catch (Exception ex)
 			{

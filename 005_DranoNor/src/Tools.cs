@@ -271,14 +271,16 @@ namespace DranoNor
 			string winFolder = null;
 			try
 			{
-				RegistryKey rk = Registry.LocalMachine.OpenSubKey(
-					@"SOFTWARE\MICROSOFT\WINDOWS\CURRENTVERSION\APP PATHS\" + myExe);
-				if (rk != null)
-					winFolder = (string)rk.GetValue("");
-				if (rk == null || winFolder == null || winFolder == "")
-					appPath = "";
-				else
-					appPath = Path.GetDirectoryName(winFolder);
+				using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(
+					@"SOFTWARE\MICROSOFT\WINDOWS\CURRENTVERSION\APP PATHS\" + myExe))
+				{
+					if (rk != null)
+						winFolder = (string)rk.GetValue("");
+					if (rk == null || winFolder == null || winFolder == "")
+						appPath = "";
+					else
+						appPath = Path.GetDirectoryName(winFolder);
+				}
 			}
 			catch (Exception ex)
 			{
@@ -420,21 +422,21 @@ namespace DranoNor
 
 		/// <summary>
 		/// Creates the folder if needed and overwrites any existing file. Returns false on an empty
-		/// name or a write error.
+		/// name, a folder that cannot be created or a write error.
 		/// </summary>
 		public static bool SetFileContent(string filename, string content)
 		{
 			bool functionReturnValue = true;
 			if (filename == "")
 				return false;
-			if (!Directory.Exists(Path.GetDirectoryName(filename)))
-			{
-				DirectoryInfo di = Directory.CreateDirectory(Path.GetDirectoryName(filename));
-				if (di == null)
-					return false;
-			}
 			try
 			{
+				if (!Directory.Exists(Path.GetDirectoryName(filename)))
+				{
+					DirectoryInfo di = Directory.CreateDirectory(Path.GetDirectoryName(filename));
+					if (di == null)
+						return false;
+				}
 				File.WriteAllText(filename, content);
 			}
 			catch (Exception ex)
