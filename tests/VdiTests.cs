@@ -144,9 +144,11 @@ namespace Tests
             using (VDI vdi = new VDI(datei))
             {
                 vdi.Show();
+                string hex = null;
+                dialoge.Ausfuellen = d => hex = hex ?? Inhalt(d);
                 Feld<MenuItem>(vdi, "menuItemHexFormat").PerformClick();
                 Assert.IsType<vd0Dump>(dialoge.Formulare[0]);
-                Assert.Contains("00000000  56 41 52 50 01 07 64 04", Inhalt(dialoge.Formulare[0]));
+                Assert.Contains("00000000  56 41 52 50 01 07 64 04", hex);
                 Feld<MenuItem>(vdi, "menuItemInfo").PerformClick();
                 Assert.IsType<AboutForm>(dialoge.Formulare[1]);
             }
@@ -166,6 +168,68 @@ namespace Tests
                 vdi.Show();
                 Assert.Equal(new[] { "CRC-Checksumme der VarData-Datei ist fehlerhaft!" }, dialoge.Texte);
                 Assert.Empty(Feld<TreeView>(vdi, "treeView1").Nodes);
+            }
+        }
+
+        [Fact]
+        public void AFileThatFailsToOpenLeavesTheShownOne()
+        {
+            Vd0Datei falsch = new Vd0Datei().Ende();
+            falsch.Bytes[4] = 2;                                           // unknown format, CRC right
+            using (Dialoge dialoge = new Dialoge())
+            using (VDI vdi = new VDI(AlleBloecke().Schreibe()))
+            {
+                vdi.Show();
+                MethodInfo oeffnen = typeof(VDI).GetMethod("OpenVDFile", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(string) }, null);
+                Assert.False((bool)oeffnen.Invoke(vdi, new object[] { falsch.Schreibe() }));
+                Assert.Contains("100 Parameter A\t8100\t1.5", Seite(vdi, "Parameter"));
+            }
+        }
+
+        [Fact]
+        public void UnknownDeviceWordAndShortIposTextsShowTheirPages()
+        {
+            Vd0Datei d = new Vd0Datei().Ident(unchecked((int)0x80000000))
+                .Block(10, 1, 0, new byte[] { 0x98, 0x02 })
+                .Ende();
+            using (Dialoge dialoge = new Dialoge())
+            using (VDI vdi = new VDI(d.Schreibe()))
+            {
+                vdi.Show();
+                Assert.Contains("Gerätetyp", Seite(vdi, "Übersicht"));
+                Assert.Contains("keine Informationen", Seite(vdi, "IPOS-Variablentexte"));
+            }
+        }
+
+        [Fact]
+        public void ParameterDescriptionsReadWhatTheyHold()
+        {
+            string standard = Path.GetTempFileName(), achse = Path.GetTempFileName();
+            File.WriteAllText(standard, @"<device><DeviceFunctionObject>
+  <varList><var name=""P8100""><label xml:lang=""de"">100 Parameter A</label><label>ohne Sprache</label></var></varList>
+  <varEnumList><varEnums name=""E""><!-- Kommentar --><varEnum value=""1""><label xml:lang=""de"">Eins</label><!-- Kommentar --><label>x</label></varEnum>
+    <varEnum><label xml:lang=""de"">ohne Wert</label></varEnum></varEnums></varEnumList>
+</DeviceFunctionObject></device>");
+            File.WriteAllText(achse, @"<device><varList><var Index=""81""><lang_de>Parameter A</lang_de>
+  <numeratorFactor>1.5</numeratorFactor><denominatorFactor>1000</denominatorFactor><offset>0.5</offset></var></varList>
+  <varEnumList><varEnums name=""E""><!-- Kommentar --><varEnum Value=""1""><lang_de>Eins</lang_de></varEnum></varEnums></varEnumList></device>");
+            System.Globalization.CultureInfo vorher = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                IxsatoMoviDriveXmlFile s = new IxsatoMoviDriveXmlFile(standard, IxsatoMoviDriveXmlFile.Device.MDX_B);
+                Assert.Equal("Parameter A", s.GetMenuText(100, "D"));
+                Assert.Equal("-", s.GetMenuText(100, "GB"));               // no English label
+                Assert.Equal("Eins", s.GetEnumText(Language.Deutsch, "E", 1));
+                IxsatoMoviDriveXmlFile m = new IxsatoMoviDriveXmlFile(achse, IxsatoMoviDriveXmlFile.Device.MoviAxis);
+                Assert.Equal("Parameter A", m.GetMenuText(0, "D"));        // no menu number in front
+                Assert.Equal(0.0015, m.GetParamByIndex(81, 0).ShellScaling, 10);
+                Assert.Equal(0.5, m.GetParamByIndex(81, 0).Offset);
+                Assert.Equal("Eins", m.GetEnumText(Language.Deutsch, "E", 1));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = vorher;
             }
         }
 
@@ -205,6 +269,21 @@ namespace Tests
             Assert.Equal(VDParse.ERROR_FREE, Parse(d, out daten));
             Assert.Equal(new ArrayList { 0x55 }, daten.FileContent.PowerStack.Data);
             Assert.Equal(-1, daten.FileContent.EOF.DataTyp);
+        }
+
+        [Fact]
+        public void OutdatedFrameIsSkipped()
+        {
+            Vd0Datei d = new Vd0Datei();
+            d.Bytes.AddRange(new byte[] { 7, 0, 0, 0, 0, 0, 0, 0 });
+            d.Block(3, 1, 0, new byte[] { 0x55 }).Ende();
+            using (Dialoge dialoge = new Dialoge())
+            {
+                XMLData daten;
+                Assert.Equal(VDParse.ERROR_FREE, Parse(d, out daten));
+                Assert.Equal("VarData-Datei enthält veraltetes Format!", dialoge.Texte[0]);
+                Assert.Equal(new ArrayList { 0x55 }, daten.FileContent.PowerStack.Data);
+            }
         }
 
         [Fact]

@@ -1456,9 +1456,9 @@ namespace IXSATO.VarData.Interpreter
             if (sFileName != "ONLINE")
                 C_sVD0File = sFileName;
 
-            // A fresh container is created for every open, so nothing carries over from the
-            // previous file.
-            VDData = new XMLData();
+            // A fresh container is filled for every open, so nothing carries over from the
+            // previous file. It replaces the shown data only when the file has been read.
+            XMLData parsedData = new XMLData();
 
             // The header is checked before parsing, and a nonzero result aborts before the tree is
             // touched.
@@ -1466,9 +1466,10 @@ namespace IXSATO.VarData.Interpreter
                 return false;
 
             // On a parse failure the method returns before the tree is cleared.
-            retVal = VDParse.ParseVDFile(sFileName, ref VDData);
+            retVal = VDParse.ParseVDFile(sFileName, ref parsedData);
             if (retVal != 0)
                 return false;
+            VDData = parsedData;
 
             // The old nodes are removed before MyTree fills treeView1 from the new data.
             treeView1.Nodes.Clear();
@@ -1507,12 +1508,13 @@ namespace IXSATO.VarData.Interpreter
             C_sVD0File = "ONLINE";
             this.Text = C_sVD0File  + "  -  Vardata-Interpreter";
 
-            VDData = new XMLData();
+            XMLData parsedData = new XMLData();
              
-            // A nonzero result aborts, leaving the tree unchanged.
-            int retVal = VDParse.ParseVDArray(OnlineData, ref VDData, false);
+            // A nonzero result aborts, leaving the tree and its data unchanged.
+            int retVal = VDParse.ParseVDArray(OnlineData, ref parsedData, false);
             if (retVal != 0)
                 return false;
+            VDData = parsedData;
 
             treeView1.Nodes.Clear();
             
@@ -1536,6 +1538,7 @@ namespace IXSATO.VarData.Interpreter
 
             // Shown modal over the active form.
             DlgAbout.ShowDialog(Form.ActiveForm);
+            DlgAbout.Dispose();
         }
 
         /// <summary>
@@ -1577,6 +1580,7 @@ namespace IXSATO.VarData.Interpreter
             {
                 vd0Dump Hex = new vd0Dump(VDData.HexFile, "Vardata-Datei im Hex-Format");
                 Hex.ShowDialog(Form.ActiveForm);
+                Hex.Dispose();
             }
         }
 
@@ -1612,6 +1616,7 @@ namespace IXSATO.VarData.Interpreter
             // The name is taken from the dialog whatever its result, but a file is opened only on
             // OK.
             this.C_sVD0File = uploadForm.GetFileName();
+            uploadForm.Dispose();
             if (DlgResult == DialogResult.OK)
             {
                 OpenVDFile(C_sVD0File);

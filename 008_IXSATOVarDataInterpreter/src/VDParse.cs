@@ -245,6 +245,7 @@ namespace IXSATO.VarData.Interpreter
 					// of the header length byte.
 					string sHeaderText = GetHeaderInforamtion(C_VDArrayCount-8,HeaderLenght,
                         DataTyp,Granularity,iLength_High,iLength_Low,Address);
+					int FrameEnd = C_VDArrayCount;
 
 					ArrayList OneRow = new ArrayList();
 					// Rounds down to a 16-byte row and steps back two rows, e.g. position 100
@@ -255,8 +256,8 @@ namespace IXSATO.VarData.Interpreter
 					if(StartPosDump < 0)
 						StartPosDump = 0;
 
-					// After the 80-byte dump the read position is StartPosDump + 80, and parsing
-					// continues from there when the frame is skipped.
+					// After the 80-byte dump the read position is StartPosDump + 80; a skipped
+					// frame puts it back after the frame.
 					C_VDArrayCount = StartPosDump;
 					for(int i=0;i<80;i++) //5 Zeilen a 16 Byte
 					{
@@ -277,6 +278,7 @@ namespace IXSATO.VarData.Interpreter
 					{
 						sFormatError = "Frame wird übersprungen!";
 						MessageBox.Show(Form.ActiveForm,sFormatError,"Meldung",MessageBoxButtons.OK,MessageBoxIcon.Information,MessageBoxDefaultButton.Button1);
+						C_VDArrayCount = FrameEnd;
 					}
 					else
 					{

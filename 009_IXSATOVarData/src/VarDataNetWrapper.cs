@@ -11,13 +11,12 @@ namespace IXSATO.VarData
 	{
 		/// <summary>
 		/// Mask covering every floating-point exception-mask bit of the control word. It is passed
-		/// as the second argument to _controlfp so that only these bits are changed.
+		/// as the second argument to _controlfp so that only these bits are changed, and as the new
+		/// value, which masks every exception again, as .NET expects.
 		/// </summary>
 		private const int _MCW_EM = 0x0008001F;			// interrupt Exception Masks
 		/// <summary>
-		/// Bit that masks the invalid-operation exception. It is used as the new value under
-		/// _MCW_EM, so after the call only invalid-operation stays masked and the other exceptions
-		/// under _MCW_EM are unmasked.
+		/// Bit that masks the invalid-operation exception, one of the bits under _MCW_EM.
 		/// </summary>
 		private const int _EM_INVALID =              0x00000010;
 		
@@ -206,10 +205,10 @@ namespace IXSATO.VarData
 			// The session is opened first and the floating-point control word is reset after the
 			// native call returns. This undoes any change the native code made to it.
 			int x = OpenVarDataSession(com);
-			// Leaves only invalid-operation masked within _MCW_EM, so divide-by-zero, overflow,
-			// underflow, inexact and denormal are unmasked again after each native call. The
+			// Masks invalid-operation, divide-by-zero, overflow, underflow, inexact and denormal
+			// again after each native call, whichever of them the native code unmasked. The
 			// return value of _controlfp, the previous control word, is discarded.
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			// The native result is returned unchanged; no status code is translated or thrown as
 			// an exception here.
 			return x;
@@ -220,35 +219,35 @@ namespace IXSATO.VarData
 			// The same reset as in WOpenVarDataSession follows every wrapper. Adding a wrapper
 			// without it would leave whatever control word the native code set.
 			int x = CloseVarDataSession();
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WMoviLinkInit(Byte com)
 		{
 			int x = MoviLinkInit(com);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WSetBaudrate(Byte com, UInt16 Baud)
 		{
 			int x = SetBaudrate(com, Baud);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 
 		public static int WMoviLinkClose()
 		{
 			int x = MoviLinkClose();
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 
 		public static int WGetParam(Byte com, Byte addr, UInt16 index)
 		{
 			int x = GetParam(com, addr, index);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -259,7 +258,7 @@ namespace IXSATO.VarData
 		public static int WGetTypeString(Byte com, Byte addr, ref Byte pTypStr)
 		{
 			int x = GetTypeString(com, addr, ref pTypStr);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -270,21 +269,21 @@ namespace IXSATO.VarData
 		public static int WGetSubErrorCodes(ref int ErrClass, ref int ErrCode, ref int AddHi, ref int AddLo)
 		{
 			int x = GetSubErrorCodes(ref ErrClass, ref ErrCode, ref AddHi, ref AddLo);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WWriteCRC16(string filename)
 		{
 			int x = WriteCRC16(filename);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WCheckCRC16(string filename)
 		{
 			int x = CheckCRC16(filename);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -295,7 +294,7 @@ namespace IXSATO.VarData
 		public static UInt16 WCalcCRC16(byte[] Data, UInt16 DataLen)
 		{
 			UInt16 x = CalcCRC16(Data, DataLen);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 
@@ -306,14 +305,14 @@ namespace IXSATO.VarData
 		public static int WFileUploadMem(string filename, byte[] pbData, ref int DataLen)
 		{
 			int x = FileUploadMem(filename, pbData, ref DataLen);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 
 		public static int WFileDownloadMem(string filename, byte[] pbData, ref int DataLen)
 		{
 			int x = FileDownloadMem(filename, pbData, ref DataLen);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 
@@ -324,7 +323,7 @@ namespace IXSATO.VarData
 		public static int WVarDataParam(byte addr, byte servid, byte[] data, ref UInt16 length)
 		{
 			int x = VarDataParam(addr, servid, data, ref length);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 
@@ -333,14 +332,14 @@ namespace IXSATO.VarData
 			// Zero for fktptr and errptr means the transfer runs without progress or error
 			// callbacks, and the call returns only when the native side does.
 			int x = VarDataUpload(com, addr, filename, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WVarDataDownload(Byte com, Byte addr, string filename)
 		{
 			int x = VarDataDownload(com, addr, filename, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -349,21 +348,21 @@ namespace IXSATO.VarData
 			// fRam is forwarded as given; WCurveVarDataUpload and WCurveVarDataUploadRAM call
 			// separate native entry points instead of using this flag.
 			int x = CurveVarDataUploadBase(com, addr, ref nCurvePoint, nCurve, 0, 0, fRam);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WCurveVarDataUpload(Byte com, Byte addr, ref int nCurvePoint, int nCurve)
 		{
 			int x = CurveVarDataUpload(com, addr, ref nCurvePoint, nCurve, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WCurveVarDataUploadRAM(Byte com, Byte addr, ref int nCurvePoint, int nCurve)
 		{
 			int x = CurveVarDataUploadRAM(com, addr, ref nCurvePoint, nCurve, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -374,21 +373,21 @@ namespace IXSATO.VarData
 		public static int WCurveVarDataDownload(Byte com, Byte addr, ref int nCurvePoint, int nCurve, int nDeviceType)
 		{
 			int x = CurveVarDataDownload(com, addr, ref nCurvePoint, nCurve, nDeviceType, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WTypeVarDataUpload(Byte com, Byte addr, ref int  nTypeLength, byte[] nTypeData)
 		{
 			int x = TypeVarDataUpload(com, addr, ref nTypeLength, nTypeData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WTypeVarDataDownload(Byte com, Byte addr, ref int  nTypeLength, byte[] nTypeData)
 		{
 			int x = TypeVarDataDownload(com, addr, ref nTypeLength, nTypeData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -398,7 +397,7 @@ namespace IXSATO.VarData
 		public static int WTypeMotVarDataUpload(Byte com, Byte addr, byte[] nTypeData)
 		{
 			int x = TypeMotVarDataUpload(com, addr, nTypeData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -409,42 +408,42 @@ namespace IXSATO.VarData
 		public static int WIPOSVarDataUpload(Byte com, Byte addr, int nIposType, ref int  nIposLength, int[] nIposData)
 		{
 			int x = IPOSVarDataUpload(com, addr, nIposType, ref nIposLength, nIposData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WIPOSVarDataDownload(Byte com, Byte addr, int nIposType, ref int  nIposLength, int[] nIposData, int nDeviceType)
 		{
 			int x = IPOSVarDataDownload(com, addr, nIposType, ref nIposLength, nIposData, nDeviceType, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WIPOSWordVarDataUpload(Byte com, Byte addr, int nIposType, ref int  nIposLength, ushort[] nIposData)
 		{
 			int x = IPOSWordVarDataUpload(com, addr, nIposType, ref nIposLength, nIposData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WIPOSWordVarDataDownload(Byte com, Byte addr, int nIposType, ref int  nIposLength, ushort[] nIposData, int nDeviceType)
 		{
 			int x = IPOSWordVarDataDownload(com, addr, nIposType, ref nIposLength, nIposData, nDeviceType, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WAllVarDataUpload(Byte com, Byte addr, string filename)
 		{
 			int x = AllVarDataUpload(com, addr, filename, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WAllVarDataDownload(Byte com, Byte addr, string filename)
 		{
 			int x = AllVarDataDownload(com, addr, filename, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -454,21 +453,21 @@ namespace IXSATO.VarData
 		public static int WAllVarDataDownloadFilter(Byte com, Byte addr, string filename, int filter, int index)
 		{
 			int x = AllVarDataDownloadFilter(com, addr, filename, filter, index, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WAllVarDataUploadMem(Byte com, Byte addr, byte[] pbData, ref int DataLen)
 		{
 			int x = AllVarDataUploadMem(com, addr, pbData, ref DataLen, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WAllVarDataDownloadMem(Byte com, Byte addr, byte[] pbData, ref int DataLen)
 		{
 			int x = AllVarDataDownloadMem(com, addr, pbData, ref DataLen, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -479,14 +478,14 @@ namespace IXSATO.VarData
 		public static int WBaseByteMemUpload(Byte com, Byte addr, int Service, byte[] pbData, ref int DataLength)
 		{
 			int x = BaseByteMemUpload(com, addr, Service, pbData, ref DataLength, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WBaseByteMemDownload(Byte com, Byte addr, int Service, byte[] pbData, ref int DataLength)
 		{
 			int x = BaseByteMemDownload(com, addr, Service, pbData, ref DataLength, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -497,28 +496,28 @@ namespace IXSATO.VarData
 		public static int WIPOSTextVarDataUpload(Byte com, Byte addr, byte[] pbData)
 		{
 			int x = IPOSTextVarDataUpload(com, addr, pbData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WIPOSTextVarDataDownload(Byte com, Byte addr, byte[] pbData)
 		{
 			int x = IPOSTextVarDataDownload(com, addr, pbData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WIPOSInfoVarDataUpload(Byte com, Byte addr, byte[] pbData)
 		{
 			int x = IPOSInfoVarDataUpload(com, addr, pbData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WIPOSInfoVarDataDownload(Byte com, Byte addr, byte[] pbData)
 		{
 			int x = IPOSInfoVarDataDownload(com, addr, pbData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -528,14 +527,14 @@ namespace IXSATO.VarData
 		public static int WShortmenuVarDataUpload(Byte com, Byte addr, ushort[] pwData)
 		{
 			int x = ShortmenuVarDataUpload(com, addr, pwData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WShortmenuVarDataDownload(Byte com, Byte addr, ushort[] pwData)
 		{
 			int x = ShortmenuVarDataDownload(com, addr, pwData, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
@@ -546,14 +545,14 @@ namespace IXSATO.VarData
 		public static int WProjectVarDataUpload(Byte com, Byte addr, Byte[] pbData, ref int nLength)
 		{
 			int x = ProjectVarDataUpload(com, addr, pbData, ref nLength, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		
 		public static int WProjectVarDataDownload(Byte com, Byte addr, Byte[] pbData, ref int nLength)
 		{
 			int x = ProjectVarDataDownload(com, addr, pbData, ref nLength, 0, 0);
-			_controlfp(_MCW_EM, _EM_INVALID);
+			_controlfp(_MCW_EM, _MCW_EM);
 			return x;
 		}
 		

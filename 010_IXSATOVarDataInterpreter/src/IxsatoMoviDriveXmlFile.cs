@@ -131,8 +131,8 @@ namespace IXSATO.VarData.Interpreter
 
 		/// <summary>
 		/// Takes the first parameter in the menu and drops the "NNN " prefix that GetMenuNumber
-		/// parsed. Codes other than "GB", "D" and "F" fall back to English, and "-" is returned
-		/// when nothing matches.
+		/// parses, where the label has one. Codes other than "GB", "D" and "F" fall back to
+		/// English, and "-" is returned when nothing matches.
 		/// </summary>
 		public string GetMenuText(int nMenu, string sLang)
 		{
@@ -145,18 +145,20 @@ namespace IXSATO.VarData.Interpreter
 					switch(sLang)
 					{
 						case "GB":
-							sMenuText = MD_Param.Engl.Substring(4);
+							sMenuText = MD_Param.Engl;
 							break;
 						case "D":
-							sMenuText = MD_Param.Deut.Substring(4);
+							sMenuText = MD_Param.Deut;
 							break;
 						case "F":
-							sMenuText = MD_Param.Franz.Substring(4);
+							sMenuText = MD_Param.Franz;
 							break;
 						default:
-							sMenuText = MD_Param.Engl.Substring(4);
+							sMenuText = MD_Param.Engl;
 							break;
 					}
+					if(GetMenuNumber(sMenuText) >= 0)
+						sMenuText = sMenuText.Substring(4);
 					break; // aus der Schleife
 				}
 			}
@@ -256,7 +258,15 @@ namespace IXSATO.VarData.Interpreter
 						{
 							case "label":
 							{
-								string strLang = child.Attributes.GetNamedItem("xml:lang").Value.ToString();
+								string strLang;
+								try
+								{
+									strLang = child.Attributes.GetNamedItem("xml:lang").Value.ToString();
+								}
+								catch
+								{
+									strLang = "";
+								}
 								strLang = strLang.ToLower();
 								// Only "de", "en-us" and "fr" are used, compared without case. A
 								// later label in the same language overwrites an earlier one.
@@ -419,7 +429,7 @@ namespace IXSATO.VarData.Interpreter
 							{
 								try
 								{
-									dNumerator =  Convert.ToDouble(child.InnerText);
+									dNumerator =  Convert.ToDouble(child.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 								}
 								catch
 								{
@@ -431,7 +441,7 @@ namespace IXSATO.VarData.Interpreter
 							{
 								try
 								{
-									dDenominator =  Convert.ToDouble(child.InnerText);
+									dDenominator =  Convert.ToDouble(child.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 								}
 								catch
 								{
@@ -443,7 +453,7 @@ namespace IXSATO.VarData.Interpreter
 							{
 								try
 								{
-									dOffset =  Convert.ToDouble(child.InnerText);
+									dOffset =  Convert.ToDouble(child.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 								}
 								catch
 								{
@@ -532,7 +542,13 @@ namespace IXSATO.VarData.Interpreter
 						sFranzosisch = "-";
 						sNumber = "-1";
 
-						sNumber = child.Attributes.GetNamedItem("Value").Value; 
+						try
+						{
+							sNumber = child.Attributes.GetNamedItem("Value").Value; 
+						}
+						catch
+						{
+						}
 
 						XmlNode childtemp;
 						childtemp = child.FirstChild;
@@ -614,15 +630,29 @@ namespace IXSATO.VarData.Interpreter
 						sNumber = "-1";
 
 						// Standard files read "value" in lower case, MoviAxis files "Value";
-						// GetNamedItem is case-sensitive.
-						sNumber = child.Attributes.GetNamedItem("value").Value; 
+						// GetNamedItem is case-sensitive. Without it the entry keeps -1.
+						try
+						{
+							sNumber = child.Attributes.GetNamedItem("value").Value; 
+						}
+						catch
+						{
+						}
 
 						XmlNode childtemp;
 						childtemp = child.FirstChild;
 
 						while(childtemp != null)
 						{
-							string strLang = childtemp.Attributes.GetNamedItem("xml:lang").Value.ToString();
+							string strLang;
+							try
+							{
+								strLang = childtemp.Attributes.GetNamedItem("xml:lang").Value.ToString();
+							}
+							catch
+							{
+								strLang = "";
+							}
 							strLang = strLang.ToLower();
 							if(strLang == "de")
 							{

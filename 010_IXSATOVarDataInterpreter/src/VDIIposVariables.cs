@@ -180,6 +180,10 @@ public class VDIIposVariables : UserControl
             listViewIPOSVariables.Columns.Add(cStrTabListView[0].ToString(), nTabListViewWidth[0], HorizontalAlignment.Right);
             listViewIPOSVariables.Columns.Add(cStrTabListView[1].ToString(), nTabListViewWidth[1], HorizontalAlignment.Left);
 
+            // Without a whole header the area holds no information.
+            if(arrInts.Count < 4)
+                return RetEmty;
+
             // Block-Nummer (2 Bytes) //
             nInfoHH = (int)arrInts[1];
             // Both header words are little-endian: the higher index holds the high byte, e.g.

@@ -125,9 +125,9 @@ namespace IXSATO.VarData.Interpreter
 			
 			if (Data.Count >= 1)
 			{
-				// Word 0 must not be negative (top byte below 0x80), because Convert.ToUInt32
-				// throws OverflowException on a negative int.
-				uint MDXIndex = Convert.ToUInt32(Data[0]);
+				// Word 0 is taken bit for bit, so a top byte of 0x80 or more gives a large
+				// unsigned value, not an OverflowException.
+				uint MDXIndex = unchecked((uint)(int)Data[0]);
 				deviceType = IXSATO.Movidrive.Utilities.DeviceType.GetIXSATODeviceType(MDXIndex);
 				uint check;
 
@@ -151,7 +151,7 @@ namespace IXSATO.VarData.Interpreter
 					default: // Prüfe, ob Line Props vohanden
 						if(Data.Count >= 20) // es gibt keine Konstante, nur den Wert  
 						{
-							check = Convert.ToUInt32(Data[19]) ;
+							check = unchecked((uint)(int)Data[19]) ;
 							if(check == 20) // contained axis dimension
 							{
 								invertClass = InverterClass.Moviaxis;

@@ -116,8 +116,8 @@ public class VDIQuickMenu : System.Windows.Forms.UserControl
 			{
 				ListViewItem item = this.listViewQuickMenu.Items.Add((i+1).ToString());
 				item.SubItems.Add(nMenu.ToString());
-				// Menu texts are always requested with the code "D", independent of language.
-				item.SubItems.Add(xmlFile.GetMenuText(nMenu, "D"));
+				// Menu texts are requested in the interface language.
+				item.SubItems.Add(xmlFile.GetMenuText(nMenu, language == Language.English ? "GB" : language == Language.Francais ? "F" : "D"));
 			}
 		}
 		return true;

@@ -740,11 +740,11 @@ namespace IXSATO.VarData.Interpreter
 		{
 			// Each of data[0] to data[18] is read, so at least 19 entries are needed. data[2] to
 			// data[18] are unboxed with (int) casts, so they must be boxed Int32 values or an
-			// InvalidCastException is thrown. data[0] only needs to be convertible to UInt32.
+			// InvalidCastException is thrown. data[0] is taken bit for bit as UInt32.
 			if (data.Count > 18)
 			{
 			// Device-Type
-			labelDeviceTypText.Text = IXSATO.Movidrive.Utilities.DeviceType.GetTypeString(Convert.ToUInt32(data[0]));
+			labelDeviceTypText.Text = IXSATO.Movidrive.Utilities.DeviceType.GetTypeString(unchecked((uint)(int)data[0]));
 			// Firmware Version
 			labelInternalVersionNumberText.Text = data[1].ToString();
 
