@@ -106,8 +106,7 @@ namespace IXSATO.Settings
 			{
 				// Non-numeric or out-of-range text falls to the catch and returns defaultWert
 				// instead of throwing.
-				int intWert = Convert.ToInt32(wert);
-				return intWert;
+				return Convert.ToInt32(wert);
 			}
 			catch
 			{
