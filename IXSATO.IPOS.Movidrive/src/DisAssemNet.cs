@@ -207,8 +207,8 @@ namespace IXSATO.IPOS.Movidrive
 				ind = pIpos.pOpnTab.OpCode2Ind(pIpos, (short)wAddrAkt);
 				// Maps each word address to its output line index, used below to find the line
 				// that receives a label.
-				pIpos.awHex2Src[wAddrAkt] = (ushort) wGotoerAkt;
-				pIpos.anHex2Asm[wAddrAkt] = (ushort) wGotoerAkt;
+				pIpos.awHex2Src[wAddrAkt] = wGotoerAkt;
+				pIpos.anHex2Asm[wAddrAkt] = wGotoerAkt;
 				wGotoerAkt++;
 				if (ind == -1)
 				{
@@ -255,7 +255,7 @@ namespace IXSATO.IPOS.Movidrive
 					// Labels are "M", the number padded to three characters, then a colon, e.g.
 					// label 7 becomes "M7  :", five characters in all.
 					szMarke = "M" + ind.ToString().PadRight(3, ' ') + ":";
-					tempZeile = (IposAsmZeile)prog[pIpos.awHex2Src[i]];
+					tempZeile = prog[pIpos.awHex2Src[i]];
 					// The label overwrites as many blanks as it is long, keeping the line width
 					// unchanged.
 					szTemp = tempZeile.Text.Substring(0, 2) + szMarke + tempZeile.Text.Substring(2 + szMarke.Length);
@@ -391,7 +391,7 @@ namespace IXSATO.IPOS.Movidrive
 						switch (pIpos.pOpnTab.Ind2OpCode(ind))
 						{
 							case OPC_LOOPBEG:
-								loopstak += (short) 1;
+								loopstak += 1;
 								// Stores the 1-based line of each open loop so an unclosed loop
 								// can be reported at its start.
 								loopbeg[loopstak] = (short) (zeile + 1);

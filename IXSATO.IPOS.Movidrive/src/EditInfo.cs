@@ -138,7 +138,7 @@ namespace IXSATO.IPOS.Movidrive
 		private IEnumerable		temp;
 		public EditOpdEnumerator( EditInfo mappings )
 		{
-			this.temp						= (IEnumerable) (mappings);
+			this.temp						= mappings;
 			this.baseEnumerator				= temp.GetEnumerator();
 		}
 

@@ -119,7 +119,7 @@ namespace IXSATO.IPOS.Movidrive
 
 		public IposAsmZeileEnumerator( IposAsmProgramm mappings )
 		{
-			this.temp						= ((IEnumerable)(mappings));
+			this.temp						= mappings;
 			this.baseEnumerator				= temp.GetEnumerator();
 		}
 

@@ -62,7 +62,7 @@ namespace IXSATO.IPOS.Movidrive
         public short OpCode2Ind(IposInfo pIpos, short sIndProg)
         {
             short index = 0x0;
-            while (this.Tab[index].bOpCode != (pIpos.awProg[(int)sIndProg] & 0xff) || (this.Tab[index].bSubCode != (pIpos.awProg[(int)sIndProg] >> 8) && this.Tab[index].bSubCode != 0xff))
+            while (this.Tab[index].bOpCode != (pIpos.awProg[sIndProg] & 0xff) || (this.Tab[index].bSubCode != (pIpos.awProg[sIndProg] >> 8) && this.Tab[index].bSubCode != 0xff))
             {
                 index += 1;
                 if (index >= this.Tab.Length)
@@ -144,7 +144,7 @@ namespace IXSATO.IPOS.Movidrive
                         short maxLen = this.GetMaxLenOfConst(pOpd.lMin, pOpd.lMax);
                         // Padded to the same width the edit mask and the parser use for this
                         // range, so the text stays in its column.
-                        text = wert.ToString().PadRight((int)maxLen);
+                        text = wert.ToString().PadRight(maxLen);
                         break;
                     }
                 case Opd.OPDFORM.D_HEXKONST:
@@ -204,7 +204,7 @@ namespace IXSATO.IPOS.Movidrive
                         }
                         else
                         {
-                            text = new string('_', (int)textLen);
+                            text = new string('_', textLen);
                         }
                         editOpd.bBreite = (byte)textLen;
                         editOpd.bPosInQuellText = (byte)psInd;
@@ -219,7 +219,7 @@ namespace IXSATO.IPOS.Movidrive
                             pIpos.bErrorNr = RET.ASS_OP_ILL;
                             return;
                         }
-                        text = new string('_', (int)textLen);
+                        text = new string('_', textLen);
                         editOpd.bBreite = (byte)textLen;
                         editOpd.bPosInQuellText = (byte)psInd;
                         break;
@@ -252,7 +252,7 @@ namespace IXSATO.IPOS.Movidrive
                 case Opd.OPDFORM.D_KONST:
                     {
                         textLen = this.GetMaxLenOfConst(editOpd.lMin, editOpd.lMax);
-                        text = new string('_', (int)textLen);
+                        text = new string('_', textLen);
                         editOpd.bBreite = (byte)textLen;
                         editOpd.bPosInQuellText = (byte)psInd;
                         break;
@@ -261,7 +261,7 @@ namespace IXSATO.IPOS.Movidrive
                     {
                         // Ranges that fit in 0x7fff get 4 hex digits, larger ones get 8.
                         textLen = ((editOpd.lMax <= 0x7fff) ? ((short)(4)) : ((short)(8)));
-                        text = new string('_', (int)textLen) + " hex";
+                        text = new string('_', textLen) + " hex";
                         editOpd.bBreite = (byte)textLen;
                         editOpd.bPosInQuellText = (byte)psInd;
                         break;
@@ -381,7 +381,7 @@ namespace IXSATO.IPOS.Movidrive
                             bits = (ushort)(bits | Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1), 2));
                         }
                         textLen = 0x11;
-                        pOpd.lWert = (int)bits;
+                        pOpd.lWert = bits;
                         break;
                     }
                 case Opd.OPDFORM.D_INPUT8:
@@ -393,7 +393,7 @@ namespace IXSATO.IPOS.Movidrive
                             bits = (ushort)(bits | Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1), 2));
                         }
                         textLen = 9;
-                        pOpd.lWert = (int)bits;
+                        pOpd.lWert = bits;
                         break;
                     }
                 case Opd.OPDFORM.D_POSI:
