@@ -130,7 +130,7 @@ namespace IXSATO.Movidrive.LzwRle
             UInt32 dwSrcLen  = (UInt32) fi.Length;
             // Sizes the output as the input plus one percent plus 600 bytes, e.g. 10000 bytes
             // gives 10700.
-            UInt32 dwDestLen = (UInt32) dwSrcLen + (UInt32) (dwSrcLen / 100) + (UInt32) 600;
+            UInt32 dwDestLen = dwSrcLen + dwSrcLen / 100 + 600;
            
             // An empty file returns an empty array before any buffers are allocated.
             if (dwSrcLen == 0)
