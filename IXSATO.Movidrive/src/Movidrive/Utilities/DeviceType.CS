@@ -1149,30 +1149,30 @@ public abstract class DeviceType
         }
 		else if ( gtn == INVERTERTYPE.IT_MQX )
 		{
-			gtext = typkey + t_GeraetetypMQ[(int)typ] + 
+			gtext = typkey + t_GeraetetypMQ[typ] + 
 				(char)(((wert >> 8) & 0x0f) + 0x40);
 		}
 		else if (gtn == INVERTERTYPE.IT_UFX)
 		{
-			gtext = typkey + t_GeraetetypUF[(int)typ] + DeviceType.GibKlassenChar(wert);
+			gtext = typkey + t_GeraetetypUF[typ] + DeviceType.GibKlassenChar(wert);
 		}
 		else if (gtn == INVERTERTYPE.IT_MM)
 		{
 			gtext = typkey + DeviceType.GibKlassenChar(wert) +
-					t_GLEISTUNGMM[wert & 0x1f] + "-" + gtext + t_GeraetetypMM[(int)typ];
+					t_GLEISTUNGMM[wert & 0x1f] + "-" + gtext + t_GeraetetypMM[typ];
 		}
 		else if ( gtn == INVERTERTYPE.IT_MFIT )
 		{
 			switch( typ )
 			{
 				case 0: case 1: case 2:
-					typkey = StringReplaceAt( typkey,2, t_GeraetetypMFit[(int)typ][0]);
+					typkey = StringReplaceAt( typkey,2, t_GeraetetypMFit[typ][0]);
 					gtext = typkey + DeviceType.GibKlassenChar(wert) +
 							t_GLEISTUNGMM[wert & 0x1f] + "-" + gtext ;
 					break;
 				default:
 					gtext = typkey.Substring(0,2) +
-						    t_GeraetetypMFit[(int)typ] +
+						    t_GeraetetypMFit[typ] +
 							t_FeldbustypMFit[wert & 0x0f] +
 							t_KommLevelMFit[(wert >> 5) & 0x7] +
 							DeviceType.GibKlassenChar(wert) +
@@ -1182,15 +1182,15 @@ public abstract class DeviceType
 		}
 		else if ( gtn == INVERTERTYPE.IT_SMLP )
 		{
-			gtext = typkey + "-" + t_GeraetetypSMLP[(int)typ];
+			gtext = typkey + "-" + t_GeraetetypSMLP[typ];
 		}
 		else if ( gtn == INVERTERTYPE.IT_KEBA )
 		{
-			gtext = typkey + "-" + t_GeraetetypKEBA[(int)typ];
+			gtext = typkey + "-" + t_GeraetetypKEBA[typ];
 		}
 		else if ( gtn == INVERTERTYPE.IT_PLC )
 		{
-			gtext = typkey + " " + t_GeraetetypPLC[(int)typ];
+			gtext = typkey + " " + t_GeraetetypPLC[typ];
 		}
 		else if ( gtn == INVERTERTYPE.IT_MT )
 		{
@@ -1199,11 +1199,11 @@ public abstract class DeviceType
 		}
 		else if ( gtn == INVERTERTYPE.IT_GWAYDF )
 		{
-			gtext = typkey + t_GeraetetypGWayDF[(int)typ] + DeviceType.GibKlassenChar(wert) ;
+			gtext = typkey + t_GeraetetypGWayDF[typ] + DeviceType.GibKlassenChar(wert) ;
 		}
 		else if ( gtn == INVERTERTYPE.IT_MVISION )
 		{
-			gtext = typkey + "-" + t_GeraetetypMVision[(int)typ];
+			gtext = typkey + "-" + t_GeraetetypMVision[typ];
 		}
 		else
 			gtext = typkey + DeviceType.GibKlassenChar(wert) +
@@ -1235,7 +1235,7 @@ public abstract class DeviceType
             gt == INVERTERTYPE.IT_MDXB)
             return INVERTERCLASS.IC_MOVIDRIVEB;
 
-        if ((byte)gt == 0)
+        if (gt == 0)
             return INVERTERCLASS.IC_UNBEKANNT;
         
         return INVERTERCLASS.IC_MOVIDRIVEA;
