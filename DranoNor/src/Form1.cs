@@ -1785,7 +1785,7 @@ namespace DranoNor
 
 			for (int i = 0; i < fst.ListAddFiles.Count; i++)
 			{
-				af = (FileSystemTag2.AddInFile)fst.ListAddFiles[i];
+				af = fst.ListAddFiles[i];
                 fileName = af.FileName;
                 if (af.FileLoaded)
                 {
@@ -1993,7 +1993,7 @@ namespace DranoNor
 
             for (int i = 0; i < rt.AddString.Count; i++)
             {
-                ars = (RegistryTag2.AddInRegString)(rt.AddString[i]);
+                ars = rt.AddString[i];
                 lvi = new ListViewItem(ars.Name, imageRegString);
                 if(ars.Uninstall)
                 {
@@ -2009,7 +2009,7 @@ namespace DranoNor
             }
             for (int i = 0; i < rt.AddDword.Count; i++)
             {
-                ard = (RegistryTag2.AddInRegDword)(rt.AddDword[i]);
+                ard = rt.AddDword[i];
                 lvi = new ListViewItem(ard.Name, imageRegBinary);
                 if (ard.Uninstall)
                 {
@@ -2026,7 +2026,7 @@ namespace DranoNor
             }
             for (int i = 0; i < rt.AddBinary.Count; i++)
             {
-                arb = (RegistryTag2.AddInRegBinary)(rt.AddBinary[i]);
+                arb = rt.AddBinary[i];
                 lvi = new ListViewItem(arb.Name, imageRegBinary);
                 if (arb.Uninstall)
                 {
@@ -2850,7 +2850,7 @@ namespace DranoNor
 			FileSystemTag2 fst;
 			for (int i = 0; i < myAddIn.PData.FileDataTags.Count; i ++)
 			{
-				fst = (FileSystemTag2)(myAddIn.PData.FileDataTags[i]);
+				fst = myAddIn.PData.FileDataTags[i];
 				success = AppendToFileTreeView(fst);
 				if (!success)
 				{
@@ -2867,7 +2867,7 @@ namespace DranoNor
 			RegistryTag2 rt;
 			for (int i = 0; i < myAddIn.PData.RegistryDataTags.Count; i ++)
 			{
-				rt = (RegistryTag2)(myAddIn.PData.RegistryDataTags[i]);
+				rt = myAddIn.PData.RegistryDataTags[i];
 				success = AppendToRegistryTreeView(rt);
 				if (!success)
 				{
