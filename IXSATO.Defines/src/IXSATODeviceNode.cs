@@ -198,16 +198,16 @@ namespace IXSATO.Defines
 				// 21 wide = 5 for the state mark + 16 for the device icon, matching the ImageSize
 				// of IXSATOTreeView.IXSATOImageList.
 				Bitmap deviceImg = new Bitmap(21, 16);
-				Graphics g = Graphics.FromImage((Image)deviceImg);
+				Graphics g = Graphics.FromImage(deviceImg);
 				// state symbol
-				g.DrawImage((Image)stateImages[(int)stateSymbol], 0, 0, 5, 16);
+				g.DrawImage(stateImages[(int)stateSymbol], 0, 0, 5, 16);
 				// device image
-				g.DrawImage((Image)deviceImages[(int)type], 5, 0, 16,16);
+				g.DrawImage(deviceImages[(int)type], 5, 0, 16,16);
 				
 				g.Dispose();
 				// The new image is appended, so its index is Count-1; the cache stores that index
 				// so each type and state pair is drawn once per process.
-				IXSATOTreeView.IXSATOImageList.Images.Add((Image) deviceImg);
+				IXSATOTreeView.IXSATOImageList.Images.Add(deviceImg);
 				this.ImageIndex = IXSATOTreeView.IXSATOImageList.Images.Count-1;
 				this.SelectedImageIndex = IXSATOTreeView.IXSATOImageList.Images.Count-1;
 				deviceImagePointer[(int)type][(int)stateSymbol] = IXSATOTreeView.IXSATOImageList.Images.Count-1;

@@ -101,14 +101,14 @@ namespace IXSATO.Defines
 				// 5 pixels of state mark + 16 of medium icon = 21, the width of the shared image
 				// list.
 				Bitmap mediumImg = new Bitmap(21, 16);
-				Graphics g = Graphics.FromImage((Image)mediumImg);
+				Graphics g = Graphics.FromImage(mediumImg);
 				// state symbol
-				g.DrawImage((Image)stateImages[(int)stateSymbol], 0, 0, 5, 16);
+				g.DrawImage(stateImages[(int)stateSymbol], 0, 0, 5, 16);
 				// medium image
-				g.DrawImage((Image)mediumImages[(int)mediumType], 5, 0, 16,16);
+				g.DrawImage(mediumImages[(int)mediumType], 5, 0, 16,16);
 				
 				g.Dispose();
-				IXSATOTreeView.IXSATOImageList.Images.Add((Image) mediumImg);
+				IXSATOTreeView.IXSATOImageList.Images.Add(mediumImg);
 				this.ImageIndex = IXSATOTreeView.IXSATOImageList.Images.Count-1;
 				this.SelectedImageIndex = IXSATOTreeView.IXSATOImageList.Images.Count-1;
 				// Caches the appended index so later nodes with the same medium and state reuse
