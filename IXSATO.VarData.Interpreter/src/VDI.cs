@@ -1328,7 +1328,7 @@ namespace IXSATO.VarData.Interpreter
                 // A missing start file stops here with a message, and the viewer stays empty.
                 if (!System.IO.File.Exists(C_sVD0File)) 
                 {
-						MessageBox.Show((Form)(this),"Datei existiert nicht!","Error",MessageBoxButtons.OK,MessageBoxIcon.Stop,
+						MessageBox.Show(this, "Datei existiert nicht!","Error",MessageBoxButtons.OK,MessageBoxIcon.Stop,
 							MessageBoxDefaultButton.Button1);
 						return;
 					}
@@ -1441,7 +1441,7 @@ namespace IXSATO.VarData.Interpreter
             if (CRC16.CheckCRC16( sFileName) != 0)
             {
                 DialogResult result;
-                result = MessageBox.Show((Form)(this),"CRC-Checksumme der VarData-Datei ist fehlerhaft!","Error",MessageBoxButtons.OK,MessageBoxIcon.Stop,
+                result = MessageBox.Show(this, "CRC-Checksumme der VarData-Datei ist fehlerhaft!","Error",MessageBoxButtons.OK,MessageBoxIcon.Stop,
                     MessageBoxDefaultButton.Button1);
 
                 // The box offers only OK, so the result is effectively always OK. Holding Shift
