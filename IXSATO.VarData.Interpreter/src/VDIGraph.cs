@@ -248,17 +248,17 @@ public class VDIGraph : System.Windows.Forms.UserControl
 				for(int i=0; i<Max1024; i++)
 				{
 					//----- x-Wert berechnen --> x-Achse -----
-					x = (float)NullPosX + ((float)XPlotRangeWidth * (float)i/Max1024);
+					x = NullPosX + (XPlotRangeWidth * (float)i/Max1024);
 
 					//----- y-Wert Berechnen --> y-Achse -----
 					if(MaxValue == 0) {
-						y = (float)NullPosY;
+						y = NullPosY;
 					}
 					else {
 						// Scaled by the largest absolute value so the peak reaches yEndePos; e.g.
 						// NullPosY 100, range 85 and value = MaxValue give y = 15, while -MaxValue
 						// lands 85 px below the line.
-						y = (float)NullPosY - (float)YPlotRangeWidth * (int)plotPoints[i] / MaxValue;
+						y = NullPosY - (float)YPlotRangeWidth * (int)plotPoints[i] / MaxValue;
 					}					
 					//----- Punkt dem Plotpunktebereich hinzufügen -----
 					dataPlotPoints[i] = new PointF(x, y);
@@ -271,7 +271,7 @@ public class VDIGraph : System.Windows.Forms.UserControl
 		finally
 		{
 			// The pen is disposed here; e.Graphics belongs to the paint event and is left open.
-			if (mPen != null) ((IDisposable)mPen).Dispose();
+			if (mPen != null) mPen.Dispose();
 		}
 	}
 

@@ -196,8 +196,8 @@ public class VDIIposVariables : UserControl
             nInfoHL = (int)arrInts[2];
             // IPOS-Variablena Anzahl 
             
-            nInfoLH = (int)nInfoHH << 8;
-            n = nInfoLH + (int)nInfoHL;
+            nInfoLH = nInfoHH << 8;
+            n = nInfoLH + nInfoHL;
 
             // Only block 664 with exactly 20 variables is shown. Any other header counts as empty
             // when the variable count is 0, even if the block number differs, and as an error

@@ -871,12 +871,12 @@ namespace IXSATO.VarData.Interpreter
 			string sNumber;
 			
 			// Test for hex-number
-			if ((nNumber & ((int)0x10000000)) == (int)0x10000000)
+			if ((nNumber & 0x10000000) == 0x10000000)
 			{				
 				string sNumberHex;
 				// The mask clears the top four bits, so the value stays non-negative even when bit
 				// 31 was set.
-				int nNumberHex = nNumber & (int)0x0FFFFFFF;
+				int nNumberHex = nNumber & 0x0FFFFFFF;
 				sNumberHex = Convert.ToString(nNumberHex, 16);
 				
 				// Replace last hex-digit with 'X'
