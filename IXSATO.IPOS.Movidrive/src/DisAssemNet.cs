@@ -247,7 +247,6 @@ namespace IXSATO.IPOS.Movidrive
 
 			string szMarke;
 			IposAsmZeile tempZeile;
-			string szTemp;
 			for (i = 0; i < pIpos.wLenHexProg; i++)
 			{
 				if ((ind = pIpos.asHex2Mark[i]) != -1)
@@ -258,8 +257,7 @@ namespace IXSATO.IPOS.Movidrive
 					tempZeile = prog[pIpos.awHex2Src[i]];
 					// The label overwrites as many blanks as it is long, keeping the line width
 					// unchanged.
-					szTemp = tempZeile.Text.Substring(0, 2) + szMarke + tempZeile.Text.Substring(2 + szMarke.Length);
-					tempZeile.Text = szTemp;
+					tempZeile.Text = tempZeile.Text.Substring(0, 2) + szMarke + tempZeile.Text.Substring(2 + szMarke.Length);
 				}
 			}
 
@@ -306,7 +304,6 @@ namespace IXSATO.IPOS.Movidrive
 
 			// Loop nesting is limited to 20 levels; deeper nesting overruns this array.
 			short[] loopbeg = new short[20];
-			zeile = 0;
 
 			IposAsmZeile pParseZeile;
 			for(;zeile < prog.Count - 1;zeile++)
@@ -322,7 +319,7 @@ namespace IXSATO.IPOS.Movidrive
 				pIpos.awHex2Src[wAddrAkt] = (ushort) zeile;
 				// A line with "M" at column 2 defines a label whose number is the next three
 				// characters, e.g. "  M12 :" gives 12; opcode 27 is excluded.
-				if (pParseZeile.Text[2] == 'M' && pParseZeile.Text[2] != ';' && pParseZeile.OpCode != 27)
+				if (pParseZeile.Text[2] == 'M' && pParseZeile.OpCode != 27)
 				{
 					ziel = Convert.ToInt32(pParseZeile.Text.Substring(3, 3));
 					// A label number already in the map means the same label was defined twice.
@@ -454,7 +451,6 @@ namespace IXSATO.IPOS.Movidrive
 			if (!fEndOccur)
 				pIpos.awProg[wAddrAkt++] = OPC_END;
 			pIpos.wLenHexProg = wAddrAkt;
-			return;
 		}
 		#endregion
 	}

@@ -41,7 +41,7 @@ namespace IXSATO.IPOS.Movidrive
         /// </summary>
         public short OpCode2Ind(byte opcode, byte subcode)
         {
-            short index = 0x0;
+            short index = 0;
             // Tab must be non-empty; an empty table throws on the first read instead of returning
             // -1.
             while (this.Tab[index].bOpCode != opcode || (this.Tab[index].bSubCode != subcode && this.Tab[index].bSubCode != 0xff))
@@ -61,7 +61,7 @@ namespace IXSATO.IPOS.Movidrive
         /// </summary>
         public short OpCode2Ind(IposInfo pIpos, short sIndProg)
         {
-            short index = 0x0;
+            short index = 0;
             while (this.Tab[index].bOpCode != (pIpos.awProg[sIndProg] & 0xff) || (this.Tab[index].bSubCode != (pIpos.awProg[sIndProg] >> 8) && this.Tab[index].bSubCode != 0xff))
             {
                 index += 1;
@@ -90,7 +90,7 @@ namespace IXSATO.IPOS.Movidrive
         private bool OperandDarstellen(Opd pOpd, ref string psz, ref short psInd)
         {
             short textLen;
-            int wert = 0x0;
+            int wert = 0;
             string text = "";
             wert = pOpd.lWert;
             if (wert > pOpd.lMax || wert < pOpd.lMin)
@@ -116,13 +116,13 @@ namespace IXSATO.IPOS.Movidrive
                         // Stored increments are scaled back to user units by Nenner/Zähler. With
                         // Zähler 4096 and Nenner 360, the value 4096 shows as 360.
                         position *= this.Nenner / this.Zähler;
-                        text = "#" + position.ToString().PadRight(0x10, ' ') + this.szEinheit.PadRight(5, ' ');
+                        text = "#" + position.ToString().PadRight(TEXTLEN_POSI, ' ') + this.szEinheit.PadRight(5, ' ');
                         break;
                     }
                 case Opd.OPDFORM.D_INPUT:
                     {
                         text = "I";
-                        for (short bit = 0x0; bit < 0x10; bit++)
+                        for (short bit = 0; bit < 0x10; bit++)
                         {
                             // Most significant bit first, so the leftmost digit after "I" is bit
                             // 15.
@@ -133,7 +133,7 @@ namespace IXSATO.IPOS.Movidrive
                 case Opd.OPDFORM.D_INPUT8:
                     {
                         text = "#";
-                        for (short bit = 0x0; bit < 8; bit++)
+                        for (short bit = 0; bit < 8; bit++)
                         {
                             text = text + (((wert & (1 << (7 - bit))) == 0) ? "0" : "1");
                         }
@@ -171,7 +171,7 @@ namespace IXSATO.IPOS.Movidrive
                 psz = psz.Substring(0, psInd) + text;
                 psz = psz.PadRight(0x2c);
             }
-            psInd = (short)(psInd + textLen);
+            psInd += textLen;
             return true;
         }
 
@@ -185,7 +185,7 @@ namespace IXSATO.IPOS.Movidrive
             string text = "";
             short textLen;
             string blockText;
-            EditOpd editOpd = new EditOpd(pOpd.Darstell, 0x0, 0x0);
+            EditOpd editOpd = new EditOpd(pOpd.Darstell, 0, 0);
             editOpd.bBytePosInHex = pOpd.bBytePosInHex;
             editOpd.Typ = pOpd.Typ;
             editOpd.wBlockNr = pOpd.wBlockNr;
@@ -287,7 +287,7 @@ namespace IXSATO.IPOS.Movidrive
                 psz = psz.Substring(0, psInd) + text;
                 psz = psz.PadRight(0x2c, ' ');
             }
-            psInd = (short)(psInd + textLen);
+            psInd += textLen;
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace IXSATO.IPOS.Movidrive
                 maxLen = (short)(Math.Log10(max) + 1);
                 if (min < 0)
                 {
-                    maxLen = (short)(maxLen + 1);
+                    maxLen++;
                 }
             }
             else
@@ -327,7 +327,7 @@ namespace IXSATO.IPOS.Movidrive
         /// </summary>
         private bool OperandAuslesen(IposInfo pIpos, Opd pOpd, string psz, ref short psInd, ushort wIndProg)
         {
-            byte textLen = 0x0;
+            byte textLen = 0;
             short index;
             ushort bits;
             double position;
@@ -345,7 +345,7 @@ namespace IXSATO.IPOS.Movidrive
                             return false;
                         }
                         eingabe = psz.Substring(psInd, textLen);
-                        index = 0x0;
+                        index = 0;
                         // Walks the text block until the input matches. A text starting with '#'
                         // marks the end of the block and means no match.
                         while (true)
@@ -360,7 +360,7 @@ namespace IXSATO.IPOS.Movidrive
                             {
                                 break;
                             }
-                            index = (short)(index + 1);
+                            index++;
                         }
                         if (text[0] == '#')
                         {
@@ -372,27 +372,27 @@ namespace IXSATO.IPOS.Movidrive
                     }
                 case Opd.OPDFORM.D_INPUT:
                     {
-                        bits = 0x0;
-                        for (index = 0x0; index < 0x10; index++)
+                        bits = 0;
+                        for (index = 0; index < 0x10; index++)
                         {
-                            bits = (ushort)(bits << 1);
+                            bits <<= 1;
                             // Only 0 and 1 parse in base 2; any other character throws, and
                             // FormatInterpreter reports the line as ASS_FORMAT_ILL.
-                            bits = (ushort)(bits | Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1), 2));
+                            bits |= Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1), 2);
                         }
-                        textLen = 0x11;
+                        textLen = TEXTLEN_INPUT;
                         pOpd.lWert = bits;
                         break;
                     }
                 case Opd.OPDFORM.D_INPUT8:
                     {
-                        bits = 0x0;
-                        for (index = 0x0; index < 8; index++)
+                        bits = 0;
+                        for (index = 0; index < 8; index++)
                         {
-                            bits = (ushort)(bits << 1);
-                            bits = (ushort)(bits | Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1), 2));
+                            bits <<= 1;
+                            bits |= Convert.ToUInt16(psz.Substring((psInd + 1) + index, 1), 2);
                         }
-                        textLen = 9;
+                        textLen = TEXTLEN_INPUT8;
                         pOpd.lWert = bits;
                         break;
                     }
@@ -400,7 +400,7 @@ namespace IXSATO.IPOS.Movidrive
                     {
                         try
                         {
-                            position = Convert.ToDouble(psz.Substring(psInd + 1, 0x10), this.nfi);
+                            position = Convert.ToDouble(psz.Substring(psInd + 1, TEXTLEN_POSI), this.nfi);
                         }
                         catch (Exception)
                         {
@@ -415,7 +415,7 @@ namespace IXSATO.IPOS.Movidrive
                             pIpos.wErrorLine = 0;
                             return false;
                         }
-                        textLen = 0x10;
+                        textLen = TEXTLEN_POSI;
                         // Inverse of the display scaling: user units back to increments.
                         position *= this.Zähler / this.Nenner;
                         // The limits sit half a step outside the Int32 range, and the cast then
@@ -458,7 +458,7 @@ namespace IXSATO.IPOS.Movidrive
                             // The mask may be only 4 digits wide, so the digits end at the first
                             // blank, before " hex".
                             text = text.Split(' ')[0];
-                            pOpd.lWert = Convert.ToInt32(text, 0x10);
+                            pOpd.lWert = Convert.ToInt32(text, 16);
                         }
                         catch (Exception)
                         {
@@ -503,10 +503,10 @@ namespace IXSATO.IPOS.Movidrive
                         // A label number is resolved through asHex2Mark to a program index. The
                         // stored operand is the distance from this instruction, so it can be
                         // negative.
-                        index = 0x0;
+                        index = 0;
                         while (index < this.LEN_HEXPROG && pIpos.asHex2Mark[index] != (short)pOpd.lWert)
                         {
-                            index = (short)(index + 1);
+                            index++;
                         }
                         if (index == this.LEN_HEXPROG)
                         {
@@ -528,7 +528,7 @@ namespace IXSATO.IPOS.Movidrive
                 pIpos.bErrorNr = RET.ASS_OP_LT;
                 return false;
             }
-            psInd = (short)(psInd + textLen);
+            psInd += textLen;
             // bBytePosInHex counts bytes from the instruction start. The three words from its word
             // onward are unpacked low byte first, patched and packed back. A long at odd
             // byteOffset uses bytes 1..4 of that window.
@@ -736,7 +736,7 @@ namespace IXSATO.IPOS.Movidrive
                 // Positions stand in the text with sign and unit, hex constants with " hex".
                 if (opd.Darstell == Opd.OPDFORM.D_POSI)
                 {
-                    psInd = (short)(start + 1 + 0x10 + 5);
+                    psInd = (short)(start + 1 + TEXTLEN_POSI + 5);
                 }
                 else if (opd.Darstell == Opd.OPDFORM.D_HEXKONST)
                 {
@@ -798,7 +798,7 @@ namespace IXSATO.IPOS.Movidrive
         private void FormatKommentar(IposInfo pIpos, ref string pszBefZeile)
         {
             pIpos.EditInf.Clear();
-            EditOpd editOpd = new EditOpd(Opd.OPDFORM.D_COMMENT, 0x2a, 0x2);
+            EditOpd editOpd = new EditOpd(Opd.OPDFORM.D_COMMENT, TEXTLEN_COMMENT, 2);
             pIpos.EditInf.Add(editOpd);
             pszBefZeile = new string(' ', editOpd.bPosInQuellText) + new string('*', editOpd.bBreite - editOpd.bPosInQuellText);
         }

@@ -15,13 +15,13 @@ namespace IXSATO.IPOS.Movidrive
     {
         public OpnTabA()
         {
-            base.TEXTLEN_VAR = 4;
-            base.LEN_HEXPROG = 0x1000;
-            base.ANZ_IPOSVARS = 0x200;
+            TEXTLEN_VAR = 4;
+            LEN_HEXPROG = 0x1000;
+            ANZ_IPOSVARS = 0x200;
             // Invariant culture with '.' as the decimal separator, so position input parses the
             // same on every system locale.
-            base.nfi = new System.Globalization.CultureInfo("", false).NumberFormat;
-            base.nfi.NumberDecimalSeparator = ".";
+            nfi = new System.Globalization.CultureInfo("", false).NumberFormat;
+            nfi.NumberDecimalSeparator = ".";
             string name = Assembly.GetExecutingAssembly().GetName().Name;
             ResourceManager manager = new ResourceManager(name + ".winipos", Assembly.GetExecutingAssembly());
             try
@@ -33,17 +33,16 @@ namespace IXSATO.IPOS.Movidrive
                 ushort count = UtilsNet.MakeWord(binData[9], binData[10]);
                 if ((count != 0) && (count <= 100))
                 {
-                    base.Tab = new OpnEintrag[count];
-                    for (ushort entry = 0x0; entry < count; entry = (ushort)(entry + 1))
+                    Tab = new OpnEintrag[count];
+                    for (ushort entry = 0; entry < count; entry++)
                     {
                         System.Text.Encoding encoding = System.Text.Encoding.Default;
                         byte[] nameBytes = new byte[0x32];
                         Array.Copy(binData, ((entry * 0x37) + 11) + 5, nameBytes, 0, nameBytes.Length);
                         string entryName = encoding.GetString(nameBytes);
-                        char[] chArray = new char[1];
-                        entryName = entryName.TrimEnd(chArray);
+                        entryName = entryName.TrimEnd('\0');
                         OpnEintrag eintrag = new OpnEintrag(binData[(entry * 0x37) + 11], binData[((entry * 0x37) + 11) + 1], binData[((entry * 0x37) + 11) + 2], binData[((entry * 0x37) + 11) + 3], binData[((entry * 0x37) + 11) + 4], entryName);
-                        base.Tab[entry] = eintrag;
+                        Tab[entry] = eintrag;
                     }
                 }
                 else
@@ -56,7 +55,7 @@ namespace IXSATO.IPOS.Movidrive
                 throw new DisAssemException("Kann ressource nicht laden.");
             }
             manager = new ResourceManager(name + ".winipos", Assembly.GetExecutingAssembly());
-            base.RCTexte.Clear();
+            RCTexte.Clear();
             try
             {
                 byte[] rcData = (byte[])manager.GetObject("winipos_rc");
@@ -75,11 +74,11 @@ namespace IXSATO.IPOS.Movidrive
                         if (Regex.IsMatch(line, "^\\d{1,5}[,]{1}[\"]{1}"))
                         {
                             int pos = line.IndexOf(",");
-                            int key = Convert.ToInt32(line.Substring(0x0, pos));
+                            int key = Convert.ToInt32(line.Substring(0, pos));
                             pos = line.IndexOf("\"");
                             int endPos = line.LastIndexOf("\"");
                             string text = line.Substring(pos + 1, (endPos - pos) - 1);
-                            base.RCTexte.Add(key, text);
+                            RCTexte.Add(key, text);
                         }
                     }
                 }
