@@ -865,10 +865,7 @@ public abstract class DeviceType
 				return t_GeraetetypUF_KlarText;
 
 			default:
-				{
-					string[] foo = { "" };
-					return foo;
-				}
+				return new string[] { "" };
 		}
 	}
 
@@ -1057,12 +1054,9 @@ public abstract class DeviceType
         if (pos < 0)
             return "";
 
-        string retStr;
-
         char[] c = eing.ToCharArray();
         c[pos] = zei;
-        retStr = new string(c);
-        return retStr;
+        return new string(c);
     }
 
     private static char GibKlassenChar(uint wert)
@@ -1216,8 +1210,7 @@ public abstract class DeviceType
         if (wert == GT_MT_3KW || wert == GT_MT_12KW)
             return INVERTERTYPE.IT_MT;
 
-		INVERTERTYPE appoTyp = (INVERTERTYPE)(byte)((((wert >> 16) & 0x0f ) | ( ( wert >> 8 ) & 0xf0 )) );
-		return appoTyp;
+		return (INVERTERTYPE)(byte)((((wert >> 16) & 0x0f ) | ( ( wert >> 8 ) & 0xf0 )) );
 	}
 
     public static INVERTERCLASS GetInverterClass(uint typ)
@@ -1235,7 +1228,7 @@ public abstract class DeviceType
             gt == INVERTERTYPE.IT_MDXB)
             return INVERTERCLASS.IC_MOVIDRIVEB;
 
-        if (gt == 0)
+        if (gt == INVERTERTYPE.IT_NONE)
             return INVERTERCLASS.IC_UNBEKANNT;
         
         return INVERTERCLASS.IC_MOVIDRIVEA;

@@ -58,7 +58,7 @@ namespace IXSATO.Movidrive.Utilities
 			// If the marker or its digits never appear, the method returns false.
 			for( int i=0; i<abData.Length; i++ )
 			{
-				short c= abData[i];
+				short c=abData[i];
 				switch (state)
 				{ 
 					case 0:
