@@ -322,7 +322,7 @@ namespace DranoNor
                     fst.NodePath = node.NodePath;
                     foreach (FileSystemTag2.AddInFile aF in fst.ListAddFiles)
                         aF.FileName = Path.GetFileName(aF.FullFileName);
-                    if (!fst.LoadAddFilesFormFileSystem())
+                    if (!fst.LoadAddFilesFromFileSystem())
                         return 1;
                 }
                 foreach (RegistryTag2 rt in ad.RegistryDataTags)

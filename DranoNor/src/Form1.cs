@@ -21,27 +21,27 @@ namespace DranoNor
 		/// Tab indices follow the order in which the pages are added to tabControl1; CheckTabPage
 		/// and MyRefreshForm switch on these values.
 		/// </summary>
-		private const int TpStart = (0);
-		private const int TpAllgemein = (1);
-		private const int TpDateien = (2);
-		private const int TpRegistry = (3);
-		private const int TpCreate = (4);
-		private const int TpDoAddIn = (5);
+		private const int TpStart = 0;
+		private const int TpAllgemein = 1;
+		private const int TpDateien = 2;
+		private const int TpRegistry = 3;
+		private const int TpCreate = 4;
+		private const int TpDoAddIn = 5;
 		/// <summary>
 		/// Image indices must match the SetKeyName order of imageList1, from 0 for MYCOMP.ICO to 10
 		/// for TRASH01.ICO.
 		/// </summary>
-		private const int imageHardDisk = (0);
-		private const int imageClosedFolder = (1);
-		private const int imageOpenFolder = (2);
-		private const int imageMinus = (3);
-		private const int imagePlus = (4);
-		private const int imageDelete = (5);
-		private const int imageRegistry = (6);
-		private const int imageRegBinary = (7);
-		private const int imageRegString = (8);
-		private const int imageInfo = (9);
-        private const int imageTrash = (10);
+		private const int imageHardDisk = 0;
+		private const int imageClosedFolder = 1;
+		private const int imageOpenFolder = 2;
+		private const int imageMinus = 3;
+		private const int imagePlus = 4;
+		private const int imageDelete = 5;
+		private const int imageRegistry = 6;
+		private const int imageRegBinary = 7;
+		private const int imageRegString = 8;
+		private const int imageInfo = 9;
+        private const int imageTrash = 10;
         public delegate void PerformAutoStartEventHandler();
 		/// <summary>
 		/// Start modes passed from the command-line constructor. SetAutoStart maps them to
@@ -2683,7 +2683,7 @@ namespace DranoNor
 					retVal = false;
 					break;
 				}
-				retVal = fst.LoadAddFilesFormFileSystem();
+				retVal = fst.LoadAddFilesFromFileSystem();
 				if (!retVal)
 				{
 					break;

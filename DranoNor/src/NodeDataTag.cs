@@ -354,7 +354,7 @@ namespace DranoNor
         /// Reads the content and timestamps of each entry not yet loaded from FullFileName. It
         /// stops at the first failure, and files read before that point keep their data.
         /// </summary>
-        public bool LoadAddFilesFormFileSystem()
+        public bool LoadAddFilesFromFileSystem()
         {
             FileStream  fS;
             long        length;
@@ -602,7 +602,7 @@ namespace DranoNor
         }
 
         /// <summary>
-        /// Marks every entry as loaded so LoadAddFilesFormFileSystem will not read it again.
+        /// Marks every entry as loaded so LoadAddFilesFromFileSystem will not read it again.
         /// </summary>
         public bool SetFilesLoaded()
         {

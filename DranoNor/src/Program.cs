@@ -17,7 +17,7 @@ namespace DranoNor
         [STAThread]
         static int Main(string[] args)
         {
-            int autostartmode = 0;
+            int autostartmode = Form1.ASNoAutoStart;
             bool uninstallMode = false;
             bool doesntMatterMode = false;
             string createAddInWithConfigFile = "";
@@ -87,7 +87,7 @@ namespace DranoNor
                                 try
                                 {
                                     autostartmode = Convert.ToInt32(parameter.Substring(2));
-                                    if ((autostartmode < 0) || (autostartmode > 3))
+                                    if ((autostartmode < Form1.ASNoAutoStart) || (autostartmode > Form1.ASShowNothing))
                                     {
                                         wrongParameter = true;
                                     }

@@ -116,7 +116,7 @@ namespace DranoNor
 			//expand the special folder path:
 			string specialFolder = path.Substring(start, end - start + 1);
 			// An empty result means the placeholder could not be resolved.
-			string specialPathFromID = GetSpecialPathFormID(specialFolder);
+			string specialPathFromID = GetSpecialPathFromID(specialFolder);
 			if (!expandAllways && specialPathFromID == "")
 				specialPathFromID = specialFolder;
 			//pre + post path 
@@ -137,11 +137,10 @@ namespace DranoNor
 		/// Returns "" for an unknown name that is not registered. The result never ends in a space
 		/// or backslash, so callers can append "\name" without doubling the separator.
 		/// </summary>
-		public static string GetSpecialPathFormID(string pathID)
+		public static string GetSpecialPathFromID(string pathID)
 		{
 			string path = "";
-			string pathIDTrimmed = pathID;
-			switch (pathIDTrimmed)
+			switch (pathID)
 			{
 				case FolderMovitools:
 					path = GetApplicationMainPath(MovitoolsExe);
@@ -230,15 +229,15 @@ namespace DranoNor
 				default:
 					// An unknown placeholder is looked up as a registered executable by its bare
 					// name. For example, "<foo.exe>" becomes the App Paths key "foo.exe".
-					if (pathIDTrimmed.StartsWith("<"))
+					if (pathID.StartsWith("<"))
 					{
-						pathIDTrimmed = pathIDTrimmed.Substring(1);
+						pathID = pathID.Substring(1);
 					}
-					if (pathIDTrimmed.EndsWith(">"))
+					if (pathID.EndsWith(">"))
 					{
-						pathIDTrimmed = pathIDTrimmed.Substring(0, pathIDTrimmed.Length - 1);
+						pathID = pathID.Substring(0, pathID.Length - 1);
 					}
-					path = GetPathFormRegisteredExe(pathIDTrimmed);
+					path = GetPathFromRegisteredExe(pathID);
 					break;
 			}
 			path = path.TrimEnd();
@@ -252,7 +251,7 @@ namespace DranoNor
 		/// </summary>
 		public static string GetApplicationMainPath(string myExe)
 		{
-			string myExePath = GetPathFormRegisteredExe(myExe);
+			string myExePath = GetPathFromRegisteredExe(myExe);
 			if ( myExePath != null && myExePath != "" &&
 				myExe == MovitoolsExe && myExePath.ToLower().EndsWith(@"\bin"))
 			{
@@ -265,7 +264,7 @@ namespace DranoNor
 		/// The default value of the App Paths key holds the executable's full path, and only its
 		/// folder is returned. A missing key, an empty value or any error gives "".
 		/// </summary>
-		public static string GetPathFormRegisteredExe(string myExe)
+		public static string GetPathFromRegisteredExe(string myExe)
 		{
 			string appPath = "";
 			string winFolder = null;

@@ -1,7 +1,3 @@
-using System.Windows.Forms;
-using System.Security.Policy;
-using System.Security.Cryptography;
-
 namespace DranoNor
 {
     /// <summary>
