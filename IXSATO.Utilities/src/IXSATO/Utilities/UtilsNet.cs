@@ -55,12 +55,9 @@ namespace IXSATO.Utilities
             if (pos < 0)
                 return "";
 
-            string retstr;
             char[] temp = eing.ToCharArray();
             temp[pos] = zei;         
-            retstr = new String(temp);
-
-            return retstr;
+            return new String(temp);
         }
 
         /// <summary>
