@@ -642,7 +642,7 @@ namespace DranoNor
             this.miDeleteItem2});
             this.cmsFileSetup2.Name = "cmsFileSetup2";
             this.cmsFileSetup2.Size = new System.Drawing.Size(154, 104);
-            this.cmsFileSetup2.Opened += new System.EventHandler(this.contextMenuFileSetup2_Popup);
+            this.cmsFileSetup2.Opened += new System.EventHandler(this.cmsFileSetup2_Opened);
             // 
             // miAddFile2
             // 
@@ -760,7 +760,7 @@ namespace DranoNor
             this.miDeleteItem});
             this.cmsFileSetup.Name = "cmsFileSetup";
             this.cmsFileSetup.Size = new System.Drawing.Size(172, 126);
-            this.cmsFileSetup.Opened += new System.EventHandler(this.contextMenuFileSetup_Popup);
+            this.cmsFileSetup.Opened += new System.EventHandler(this.cmsFileSetup_Opened);
             // 
             // miCreateSub
             // 
@@ -915,7 +915,7 @@ namespace DranoNor
             this.miDelItem2});
             this.cmsRegistrySetup2.Name = "cmsRegistrySetup2";
             this.cmsRegistrySetup2.Size = new System.Drawing.Size(177, 148);
-            this.cmsRegistrySetup2.Opened += new System.EventHandler(this.contextMenuRegistrySetup2_Popup);
+            this.cmsRegistrySetup2.Opened += new System.EventHandler(this.cmsRegistrySetup2_Opened);
             // 
             // miAddChrStr2
             // 
@@ -1027,7 +1027,7 @@ namespace DranoNor
             this.miDelItem});
             this.cmsRegistrySetup.Name = "cmsRegistrySetup";
             this.cmsRegistrySetup.Size = new System.Drawing.Size(129, 54);
-            this.cmsRegistrySetup.Opened += new System.EventHandler(this.contextMenuRegistrySetup_Popup);
+            this.cmsRegistrySetup.Opened += new System.EventHandler(this.cmsRegistrySetup_Opened);
             // 
             // miNew
             // 
@@ -1852,7 +1852,7 @@ namespace DranoNor
 			MyRefreshListViewFiles((FileSystemTag2)treeViewFiles.SelectedNode.Tag);
 		}
 
-		private void contextMenuFileSetup_Popup(object sender, System.EventArgs e)
+		private void cmsFileSetup_Opened(object sender, System.EventArgs e)
 		{
 			FileSystemTag2 fst = (FileSystemTag2)treeViewFiles.SelectedNode.Tag;
 			switch (fst.NType)
@@ -1881,7 +1881,7 @@ namespace DranoNor
 			}
 		}
 
-		private void contextMenuFileSetup2_Popup(object sender, System.EventArgs e)
+		private void cmsFileSetup2_Opened(object sender, System.EventArgs e)
 		{
 			if (listViewFiles.SelectedItems != null)
 			{
@@ -2070,7 +2070,7 @@ namespace DranoNor
 			gf.Dispose();
 		}
 
-		private void contextMenuRegistrySetup_Popup(object sender, System.EventArgs e)
+		private void cmsRegistrySetup_Opened(object sender, System.EventArgs e)
 		{
 			// In a read-only add-in the whole menu stays disabled. On the root, nothing can be
 			// added or deleted. Main keys allow adds but cannot be deleted.
@@ -2198,7 +2198,7 @@ namespace DranoNor
 			}
 		}
 
-		private void contextMenuRegistrySetup2_Popup(object sender, System.EventArgs e)
+		private void cmsRegistrySetup2_Opened(object sender, System.EventArgs e)
 		{
 			if (listViewReg.SelectedItems != null)
 			{
