@@ -274,7 +274,7 @@ namespace IXSATO.VarData.Interpreter
             this.menuItemOeffnen.Index = 0;
             this.menuItemOeffnen.OwnerDraw = true;
             this.menuItemOeffnen.Text = "Öffnen*";
-            this.menuItemOeffnen.Click += new System.EventHandler(this.menuItem2_Click);
+            this.menuItemOeffnen.Click += new System.EventHandler(this.menuItemOeffnen_Click);
             // 
             // menuItemUpload
             // 
@@ -283,7 +283,7 @@ namespace IXSATO.VarData.Interpreter
             this.menuItemUpload.OwnerDraw = true;
             this.menuItemUpload.Text = "Upload";
             this.menuItemUpload.Visible = false;
-            this.menuItemUpload.Click += new System.EventHandler(this.menuItem1_Click);
+            this.menuItemUpload.Click += new System.EventHandler(this.menuItemUpload_Click);
             // 
             // menuItemSperator1
             // 
@@ -298,7 +298,7 @@ namespace IXSATO.VarData.Interpreter
             this.menuItemBeenden.Index = 3;
             this.menuItemBeenden.OwnerDraw = true;
             this.menuItemBeenden.Text = "Beenden*";
-            this.menuItemBeenden.Click += new System.EventHandler(this.menuItem3_Click);
+            this.menuItemBeenden.Click += new System.EventHandler(this.menuItemBeenden_Click);
             // 
             // menuItemExtras
             // 
@@ -316,7 +316,7 @@ namespace IXSATO.VarData.Interpreter
             this.menuItemHexFormat.Index = 0;
             this.menuItemHexFormat.OwnerDraw = true;
             this.menuItemHexFormat.Text = "Datei im Hex-Format anzeigen*";
-            this.menuItemHexFormat.Click += new System.EventHandler(this.menuItem2_Click_1);
+            this.menuItemHexFormat.Click += new System.EventHandler(this.menuItemHexFormat_Click);
             // 
             // menuItemSprache
             // 
@@ -366,7 +366,7 @@ namespace IXSATO.VarData.Interpreter
             this.menuItemInfo.Index = 0;
             this.menuItemInfo.OwnerDraw = true;
             this.menuItemInfo.Text = "Info*";
-            this.menuItemInfo.Click += new System.EventHandler(this.menuItem5_Click);
+            this.menuItemInfo.Click += new System.EventHandler(this.menuItemInfo_Click);
             // 
             // statusBar1
             // 
@@ -973,7 +973,7 @@ namespace IXSATO.VarData.Interpreter
         /// <summary>
         /// show dialog to open a VarData file and call function to show raw data in controls
         /// </summary>
-        private void menuItem2_Click(object sender, System.EventArgs e)
+        private void menuItemOeffnen_Click(object sender, System.EventArgs e)
         {
             string fileName;
 
@@ -1397,7 +1397,7 @@ namespace IXSATO.VarData.Interpreter
         /// <summary>
         /// close programm button click
         /// </summary>
-        private void menuItem3_Click(object sender, System.EventArgs e)
+        private void menuItemBeenden_Click(object sender, System.EventArgs e)
         {
             Close();
         }
@@ -1532,7 +1532,7 @@ namespace IXSATO.VarData.Interpreter
         /// <summary>
         /// show "about" Dialog
         /// </summary>
-        private void menuItem5_Click(object sender, System.EventArgs e)
+        private void menuItemInfo_Click(object sender, System.EventArgs e)
         {
             AboutForm DlgAbout = new AboutForm();
 
@@ -1572,7 +1572,7 @@ namespace IXSATO.VarData.Interpreter
         /// <summary>
         /// show hex data dialog
         /// </summary>
-        private void menuItem2_Click_1(object sender, System.EventArgs e)
+        private void menuItemHexFormat_Click(object sender, System.EventArgs e)
         {
             // VDData stays null until the first open, although the menu item is disabled until
             // then anyway.
@@ -1604,7 +1604,7 @@ namespace IXSATO.VarData.Interpreter
         /// <summary>
         /// upload vardata file from memory module
         /// </summary>
-        private void menuItem1_Click(object sender, System.EventArgs e)
+        private void menuItemUpload_Click(object sender, System.EventArgs e)
         {
             DialogResult DlgResult;
 
