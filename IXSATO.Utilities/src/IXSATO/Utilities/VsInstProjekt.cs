@@ -248,8 +248,7 @@ namespace IXSATO.Utilities
                 XmlSerializer deserializer = new XmlSerializer(typeof(VsInstProjekt));
                 // Rewinds so the serializer reads from the XML declaration.
                 memstream.Seek(0, System.IO.SeekOrigin.Begin);
-                VsInstProjekt deployprojekt = (VsInstProjekt)deserializer.Deserialize(memstream);
-                return deployprojekt;
+                return (VsInstProjekt)deserializer.Deserialize(memstream);
             }
             finally
             {

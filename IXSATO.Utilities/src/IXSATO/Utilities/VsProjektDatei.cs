@@ -138,8 +138,7 @@ namespace IXSATO.Utilities
 
                 memstream.Seek(0, System.IO.SeekOrigin.Begin);
 
-                VsProjektDatei vsprj = (VsProjektDatei)deserializer.Deserialize(memstream);
-                return vsprj;
+                return (VsProjektDatei)deserializer.Deserialize(memstream);
             }
             catch (Exception ex)
             {
