@@ -1448,8 +1448,7 @@ namespace IXSATO.VarData.Interpreter {
         private String ParseLeistung(int leistung)
         {
             // No scaling is applied; the raw value is printed with a " W" suffix.
-            String sLeistung = leistung.ToString() + " W";
-            return sLeistung;
+            return leistung.ToString() + " W";
         }
 
         private String ParseSpannung(int spannung)
