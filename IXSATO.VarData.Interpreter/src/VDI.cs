@@ -98,8 +98,7 @@ namespace IXSATO.VarData.Interpreter
 		/// <summary>
 		/// The tab headers are shrunk to 1x1 and the control is shifted to -3,-5, so the user never
 		/// sees or clicks them. Pages change only through SelectedIndex. The order of the
-		/// Controls.Add calls must match the TAB_* constants and the literal indexes in
-		/// treeView1_AfterSelect.
+		/// Controls.Add calls must match the TAB_* constants.
 		/// </summary>
 		private System.Windows.Forms.TabControl		tabControl1;
 		private System.Windows.Forms.ColumnHeader   NumberColumn;
@@ -1028,12 +1027,12 @@ namespace IXSATO.VarData.Interpreter
             {
                 case "VarData":
                     labelHinweis.Text = "Bitte wählen Sie einen Informationsknoten aus!";
-                    tabControl1.SelectedIndex = 0;
+                    tabControl1.SelectedIndex = TAB_BLAMK;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "Inhalt":
                     labelHinweis.Text = "Bitte wählen Sie einen Inhaltsknoten aus!";
-                    tabControl1.SelectedIndex = 0;
+                    tabControl1.SelectedIndex = TAB_BLAMK;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "Parameter":
@@ -1045,9 +1044,7 @@ namespace IXSATO.VarData.Interpreter
                         this.ParamlistExist = true;
                     }
 
-                    // The literal tab indexes here mirror the TAB_* constants, so TAB_PARAM is 1
-                    // and the rest follow in order.
-                    tabControl1.SelectedIndex = 1;
+                    tabControl1.SelectedIndex = TAB_PARAM;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "Parametertabellen":
@@ -1057,7 +1054,7 @@ namespace IXSATO.VarData.Interpreter
                         this.ParamTabsExist = true;
                     }
 
-                    tabControl1.SelectedIndex = 2;
+                    tabControl1.SelectedIndex = TAB_PARAM_TAB;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "EEPROM Leistungsteil":
@@ -1067,7 +1064,7 @@ namespace IXSATO.VarData.Interpreter
                         this.PowerStackExist = true;
                     }
 
-                    tabControl1.SelectedIndex = 3;
+                    tabControl1.SelectedIndex = TAB_POWER_STACK;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "EEPROM Steuerkopf":
@@ -1077,7 +1074,7 @@ namespace IXSATO.VarData.Interpreter
                         this.ControlDeviceExist = true;
                     }
 
-                    tabControl1.SelectedIndex = 4;
+                    tabControl1.SelectedIndex = TAB_CONTROL_DEVICE;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "Projektdaten":
@@ -1088,7 +1085,7 @@ namespace IXSATO.VarData.Interpreter
                             this.ProjectDataExist = true;
                             
 
-                    tabControl1.SelectedIndex = 5;
+                    tabControl1.SelectedIndex = TAB_PROJECT_DATA;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "Kurven":
@@ -1098,7 +1095,7 @@ namespace IXSATO.VarData.Interpreter
                         this.ShapesExist = true;
                     }
                     
-                    tabControl1.SelectedIndex = 6;
+                    tabControl1.SelectedIndex = TAB_SHAPE;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "Typenschild":
@@ -1108,7 +1105,7 @@ namespace IXSATO.VarData.Interpreter
                         this.TypSignExist = true;
                     }
 
-                    tabControl1.SelectedIndex = 7;
+                    tabControl1.SelectedIndex = TAB_TYP_SIGN;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "Scratch Pad":
@@ -1118,7 +1115,7 @@ namespace IXSATO.VarData.Interpreter
                         this.ScratchPadExist = true;
                     }
 
-                    tabControl1.SelectedIndex = 8;
+                    tabControl1.SelectedIndex = TAB_SCRATCH_PAD;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "Kurzmenü Handbediengerät":
@@ -1128,7 +1125,7 @@ namespace IXSATO.VarData.Interpreter
                         this.QuickMenuExist = true;
                     }
 
-                    tabControl1.SelectedIndex = 9;
+                    tabControl1.SelectedIndex = TAB_QUICK_MENU;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "IPOS-Variablentexte":
@@ -1137,7 +1134,7 @@ namespace IXSATO.VarData.Interpreter
                         this.ShowIPOSVariablesText(this.VDData.FileContent.TextIPOSVariables);
                         this.IPOSVariablesExist = true;
                     }
-                    tabControl1.SelectedIndex = 10;
+                    tabControl1.SelectedIndex = TAB_IPOS_VARIABLES_TEXT;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "IPOS-Infobereich":
@@ -1146,7 +1143,7 @@ namespace IXSATO.VarData.Interpreter
                         this.ShowIPOSInfo(this.VDData.FileContent.IPOSInfoRegion);
                         this.IPOSInfoExist = true;
                     }
-                    tabControl1.SelectedIndex = 11;
+                    tabControl1.SelectedIndex = TAB_IPOS_INFO;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "CanOpen-Daten":
@@ -1155,7 +1152,7 @@ namespace IXSATO.VarData.Interpreter
                         this.ShowCanOpen(this.VDData.FileContent.CANOpenData);
                         this.CanOpenExist = true;
                     }
-                    tabControl1.SelectedIndex = 12;
+                    tabControl1.SelectedIndex = TAB_CAN_OPEN;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 // Besides building the page, this path sets inverterClass and xmlFile for the
@@ -1167,7 +1164,7 @@ namespace IXSATO.VarData.Interpreter
                         this.OverviewExist = true;
                     }
 
-                    tabControl1.SelectedIndex = 13;
+                    tabControl1.SelectedIndex = TAB_OVERVIEW;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 case "Unbekannte Daten":
@@ -1177,14 +1174,14 @@ namespace IXSATO.VarData.Interpreter
                         this.UnkownDataExist = true;
                     }
 
-                    tabControl1.SelectedIndex = 14;
+                    tabControl1.SelectedIndex = TAB_UNKOWN_DATA;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
                 // Nodes without a matching case, including group nodes, show the blank page with a
                 // hint instead.
                 default:
                     labelHinweis.Text = "Dieser Knoten kann leider nicht ausgewertet werden.\nBitte wählen Sie einen anderen Knoten aus!";
-                    tabControl1.SelectedIndex = 0;
+                    tabControl1.SelectedIndex = TAB_BLAMK;
                     SetStatusBarTexts(this.tabControl1.SelectedIndex);
                     break;
             }
@@ -1343,47 +1340,46 @@ namespace IXSATO.VarData.Interpreter
         {
             switch(nTabIndex)
             {                
-                case 1:
-                    // Case numbers correspond to the TAB_* constants.
+                case TAB_PARAM:
                     this.statusBar1.Text = "Parameter";
                     break;
-                case 2:
+                case TAB_PARAM_TAB:
                     this.statusBar1.Text = "Parametertabellen";
                     break;
-                case 3:
+                case TAB_POWER_STACK:
                     this.statusBar1.Text = "Leistungsteil";
                     break;
-                case 4:
+                case TAB_CONTROL_DEVICE:
                     this.statusBar1.Text = "Steuerkopf";
                     break;
-                case 5:
+                case TAB_PROJECT_DATA:
                     this.statusBar1.Text = "Projektdaten";
                     break;
-                case 6:
+                case TAB_SHAPE:
                     this.statusBar1.Text = "Kurven";
                     break;
-                case 7:
+                case TAB_TYP_SIGN:
                     this.statusBar1.Text = "Typenschild";
                     break;
-                case 8:
+                case TAB_SCRATCH_PAD:
                     this.statusBar1.Text = "Scratch Pad";
                     break;
-                case 9:
+                case TAB_QUICK_MENU:
                     this.statusBar1.Text = "Kurzmenü des Handbediengerätes";
                     break;
-                case 10:
+                case TAB_IPOS_VARIABLES_TEXT:
                     this.statusBar1.Text = "Bezeichnungen (Text) der IPOS-Variablen";
                     break;
-                case 11:
+                case TAB_IPOS_INFO:
                     this.statusBar1.Text = "Info-Bereich für IPOS";
                     break;
-                case 12:
+                case TAB_CAN_OPEN:
                     this.statusBar1.Text = "CanOpen-Daten";
                     break;
-                case 13:
+                case TAB_OVERVIEW:
                     this.statusBar1.Text = "Übersicht";
                     break;
-                case 14:
+                case TAB_UNKOWN_DATA:
                     this.statusBar1.Text = "Unbekannte Daten";
                     break;
                 // Index 0, the blank page, and any out-of-range index clear the status text.
