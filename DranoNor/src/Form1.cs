@@ -1547,7 +1547,7 @@ namespace DranoNor
 			TreeNode tn;
 			alIxsatoNodes = new ArrayList();
 			treeViewFiles.Nodes.Clear();
-			tn = new TreeNode("Target file system", imageHardDisk, imageHardDisk);
+			tn = new TreeNode(Tools.FolderRoot, imageHardDisk, imageHardDisk);
 			tn.Tag = new FileSystemTag2(NodeDataTag.NodeTyp.TypRoot, tn.Text, tn.Text, "");
 			treeViewFiles.Nodes.Add(tn);
 			// Starts at 1, so CommonFolders[0] never appears under the root node.
@@ -1555,7 +1555,7 @@ namespace DranoNor
 			{
 				tn = new TreeNode(Tools.CommonFolders[i], imageClosedFolder, imageOpenFolder);
                 tn.Tag = new FileSystemTag2(NodeDataTag.NodeTyp.TypMain, tn.Text,
-                    "Target file system" + "\\" + tn.Text, tn.Text);
+                    Tools.FolderRoot + "\\" + tn.Text, tn.Text);
                 tn.ToolTipText = Tools.GetSpecialFolder(tn.Text);
                 treeViewFiles.Nodes[0].Nodes.Add(tn);
 			}
@@ -1565,7 +1565,7 @@ namespace DranoNor
 			{
 				tn = new TreeNode(Tools.IxsatoFolders[i], imageClosedFolder, imageOpenFolder);
                 tn.Tag = new FileSystemTag2(NodeDataTag.NodeTyp.TypMain, tn.Text,
-                    "Target file system" + "\\" + tn.Text, tn.Text);
+                    Tools.FolderRoot + "\\" + tn.Text, tn.Text);
                 tn.ToolTipText = Tools.GetSpecialFolder(tn.Text);
                 alIxsatoNodes.Add(tn);
 			}
@@ -1578,14 +1578,14 @@ namespace DranoNor
 		{
 			TreeNode tn;
 			treeViewReg.Nodes.Clear();
-			tn = new TreeNode("Target registry", imageRegistry, imageRegistry);
+			tn = new TreeNode(Tools.RegistryRoot, imageRegistry, imageRegistry);
 			tn.Tag = new RegistryTag2(NodeDataTag.NodeTyp.TypRoot, tn.Text, tn.Text, "");
 			treeViewReg.Nodes.Add(tn);
 			for (int i = 0; i < Tools.CommonRegKeys.GetLength(0); i++)
 			{
 				tn = new TreeNode(Tools.CommonRegKeys[i], imageClosedFolder, imageOpenFolder);
                 tn.Tag = new RegistryTag2(NodeDataTag.NodeTyp.TypMain, tn.Text,
-                    "Target registry" + "\\" + tn.Text, tn.Text);
+                    Tools.RegistryRoot + "\\" + tn.Text, tn.Text);
 				treeViewReg.Nodes[0].Nodes.Add(tn);
 			}
             // Preset registry branches. AddPathToTree reuses the existing main key node and
@@ -2003,7 +2003,7 @@ namespace DranoNor
                 {
                     lvi.Checked = false;
                 }
-                lvi.SubItems.Add("REG_SZ");
+                lvi.SubItems.Add(Tools.TypeStrString);
                 lvi.SubItems.Add(ars.Value);
                 listViewReg.Items.Add(lvi);
             }
@@ -2019,7 +2019,7 @@ namespace DranoNor
                 {
                     lvi.Checked = false;
                 }
-                lvi.SubItems.Add("REG_DWORD");
+                lvi.SubItems.Add(Tools.TypeStrDword);
 				// DWORD values are shown in hex and decimal, e.g. 255 becomes "0x000000ff (255)".
 				lvi.SubItems.Add("0x" + ard.Value.ToString("x8") + " (" + ard.Value.ToString()+")");
                 listViewReg.Items.Add(lvi);
@@ -2036,7 +2036,7 @@ namespace DranoNor
                 {
                     lvi.Checked = false;
                 }
-                lvi.SubItems.Add("REG_BINARY");
+                lvi.SubItems.Add(Tools.TypeStrBinary);
                 lvi.SubItems.Add(Tools.GetHexString(arb.Value));
                 listViewReg.Items.Add(lvi);
             }
@@ -2784,19 +2784,19 @@ namespace DranoNor
 			switch (cbPachtyp.SelectedIndex)
 			{
 				case (0):
-					searchString = "<EEInit>";
+					searchString = Tools.FolderEEInit;
 					break;
 				case (1):
-					searchString = "<FlashLoader>";
+					searchString = Tools.FolderFlashLoader;
 					break;
 				case (2):
-					searchString = "<MotionStudio>";
+					searchString = Tools.FolderMotionStudio;
 					break;
 				case (3):
-					searchString = "<Movitools>";
+					searchString = Tools.FolderMovitools;
 					break;
 				case (4):
-					searchString = "<Secos>";
+					searchString = Tools.FolderSecos;
                     break;
 				case (5):
 					break;

@@ -136,39 +136,39 @@ namespace DranoNor
             {
                 switch (sList[0].ToString())
                 {
-                    case "<Movitools>":
-                    case "<MotionStudio>":
-                    case "<Secos>":
-                    case "<EEInit>":
-                    case "<FlashLoader>":
+                    case Tools.FolderMovitools:
+                    case Tools.FolderMotionStudio:
+                    case Tools.FolderSecos:
+                    case Tools.FolderEEInit:
+                    case Tools.FolderFlashLoader:
                     {
 
                     }
                     break;
 
-                    case "<ApplicationData>":
-                    case "<CommonApplicationData>":
-                    case "<CommonProgramFiles>":
-                    case "<Cookies>":
-                    case "<Desktop>":
-                    case "<DesktopDirectory>":
-                    case "<Favorites>":
-                    case "<History>":
-                    case "<InternetCache>":
-                    case "<LocalApplicationData>":
-                    case "<MyComputer>":
-                    case "<MyMusic>":
-                    case "<MyPictures>":
-                    case "<Personal>":
-                    case "<ProgramFiles>":
-                    case "<Programs>":
-                    case "<Recent>":
-                    case "<SendTo>":
-                    case "<StartMenu>":
-                    case "<Startup>":
-                    case "<System>":
-                    case "<Templates>":
-                    case "<Temp>":
+                    case Tools.FolderApplicationData:
+                    case Tools.FolderCommonApplicationData:
+                    case Tools.FolderCommonProgramFiles:
+                    case Tools.FolderCookies:
+                    case Tools.FolderDesktop:
+                    case Tools.FolderDesktopDirectory:
+                    case Tools.FolderFavorites:
+                    case Tools.FolderHistory:
+                    case Tools.FolderInternetCache:
+                    case Tools.FolderLocalApplicationData:
+                    case Tools.FolderMyComputer:
+                    case Tools.FolderMyMusic:
+                    case Tools.FolderMyPictures:
+                    case Tools.FolderPersonal:
+                    case Tools.FolderProgramFiles:
+                    case Tools.FolderPrograms:
+                    case Tools.FolderRecent:
+                    case Tools.FolderSendTo:
+                    case Tools.FolderStartMenu:
+                    case Tools.FolderStartup:
+                    case Tools.FolderSystem:
+                    case Tools.FolderTemplates:
+                    case Tools.FolderTemp:
                     {
 
                     }
@@ -196,7 +196,7 @@ namespace DranoNor
                         NodeName    = sList[sList.Count - 1].ToString();
                     }
                     AddInPath = addInPath;
-                    NodePath = "Target file system" + "\\" + AddInPath;
+                    NodePath = Tools.FolderRoot + "\\" + AddInPath;
                 }
                 else
                 {

@@ -932,16 +932,16 @@ namespace DranoNor
             }
             switch (mainKey)
             {
-               case "HKEY_CLASSES_ROOT":
+               case Tools.RegistryClassesRoot:
                   retKey = Registry.ClassesRoot;
                   break;
-               case "HKEY_CURRENT_USER":
+               case Tools.RegistryCurrentUser:
                   retKey = Registry.CurrentUser;
                   break;
-               case "HKEY_LOCAL_MACHINE":
+               case Tools.RegistryLocalMachine:
                   retKey = Registry.LocalMachine;
                   break;
-               case "HKEY_USERS":
+               case Tools.RegistryUseres:
                   retKey = Registry.Users;
                   break;
                default:
